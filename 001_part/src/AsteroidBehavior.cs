@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class AsteroidBehavior : MonoBehaviour
+{
+	public float baseSpeed;
+	public float currentSpeed;
+	public virtual void Update()
+	{
+		(rigidbody as Rigidbody).velocity = (baseSpeed + currentSpeed) * new Vector3(1, 0, 0);
+	}
+	
+	public virtual void Main()
+	{
+	}
+	
+}

@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class pickAxeTrigger : MonoBehaviour
+{
+	private GameObject Wizard;
+	public pickAxeTrigger()
+	{
+	}
+	
+	public virtual void Start()
+	{
+		Wizard = GameObject.Find("WIZARD");
+	}
+	
+	public virtual void Update()
+	{
+	}
+	
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		// The collider's attached rigidbody is used, so hits on child colliders reach the root
+		// object; colliders without a rigidbody are not handled.
+		GameObject hit = (other.attachedRigidbody as Rigidbody).gameObject;
+		var hitdestroy = hit.GetComponent(typeof(destroyed)) as destroyed;
+		// Only objects carrying destroyed are removed, and that also updates the wizard's counter.
+		if (hitdestroy != null) hitdestroy.Kill();
+	}
+	
+	public virtual void OnTriggerExit(Collider other)
+	{
+		GameObject hit = null;
+	}
+	
+	public virtual void Main()
+	{
+	}
+	
+}

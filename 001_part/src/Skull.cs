@@ -1,0 +1,82 @@
+using UnityEngine;
+
+public class Skull : MonoBehaviour {
+
+    public Transform[] explosionObjects;
+
+    public float initialForce;
+    public float initialTorque;
+
+	public int life;
+
+	public GameObject particleObject;
+
+	// Use this for initialization
+	void Start () {
+	}
+	
+	/// <summary>
+	/// Pushes only along world x.
+	/// </summary>
+	public void KickForce(float force) {
+	    rigidbody.AddForce(new Vector3(1,0,0)*force);
+	}
+	public void KickTorque(float torque) {
+	    rigidbody.AddTorque(new Vector3(1,1,1)*torque);
+	}
+	/// <summary>
+	/// Only colliders tagged bullet cost life, and each hit spawns particles at every contact.
+	/// </summary>
+	void OnCollisionEnter(Collision collision) {
+	    if (collision.collider.tag == "bullet") {
+	        life--;
+		// Explode runs before the particle loop; the loop below still uses the collision data.
+		if (life <= 0) Explode();
+	    
+		foreach (ContactPoint contact in collision.contacts) {
+			Object.Instantiate(particleObject,
+				contact.point,
+				Quaternion.identity);
+				Debug.DrawRay(contact.point, contact.normal, Color.white);
+		}
+		}
+	}
+	
+
+	public void Explode() {
+		var pos = transform.position;
+		var rot = transform.rotation;
+		var vel = rigidbody.velocity;
+		var pophats = GetComponentsInChildren(typeof(Collider));
+		// Piece offsets scale by x only, while piece sizes take x and y separately.
+		var meth1scale = transform.localScale.x;
+		var meth2scale = transform.localScale.y;
+		
+		for (var i = 0; i < explosionObjects.Length; i++) {
+			var boneut = (Transform) Instantiate(explosionObjects[i],
+				pos + explosionObjects[i].transform.position*meth1scale,
+				explosionObjects[i].transform.rotation);
+			
+			Vector3 boneutScale = boneut.localScale;
+			boneutScale.x *= meth1scale;			
+			boneutScale.y *= meth2scale;
+			boneut.localScale = boneutScale;
+		    // Turns pieces around the skull's centre to match its z rotation.
+		    boneut.transform.RotateAround(pos, new Vector3(0, 0, 1), transform.eulerAngles.z);
+			var forceProp = Random.Range(.5f,.8f);
+			// Each piece keeps 50 to 80 percent of the skull's velocity.
+			boneut.rigidbody.AddForce(vel * forceProp);
+			
+			var pophats2 = boneut.gameObject.GetComponentsInChildren(typeof(Collider));
+			foreach (var t1 in pophats) {
+				foreach (Collider t in pophats2) {
+					// Pieces ignore the skull's own colliders so they do not collide with it at
+					// spawn.
+					Physics.IgnoreCollision(t, (Collider) t1);
+				}
+			}
+		}
+		Destroy(gameObject);
+	}
+
+}
