@@ -83,6 +83,7 @@ public class CollectHeart : MonoBehaviour
 			Debug.Log("no heart");
 		}
 		heart.transform.localScale = posRotScale.localScale;
+		collectedHearts.Add(heart);
 	}
 
 	public virtual void Main()

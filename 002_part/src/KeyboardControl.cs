@@ -54,6 +54,8 @@ public class KeyboardControl : MonoBehaviour
 
 	public virtual void Update()
 	{
+		PickCursorWithMouseWheel3D();
+		DrawCursor3D();
 		// Only the first matching button acts per frame. Fire2 uses GetButton, so Arrows is cast
 		// every frame while it is held.
 		if (Input.GetButtonDown("effects"))

@@ -415,6 +415,39 @@ public class MagicSpells : MonoBehaviour
 		return r;
 	}
 	
+	/// <summary>
+	/// Drops one random arrow from above, counted toward objLimit like the falling objects of
+	/// Boulders. Nothing falls once the limit is reached.
+	/// </summary>
+	public virtual void Arrows()
+	{
+		if (!objLimitExceeded)
+		{
+			ObjectCounter(1);
+			audio.PlayOneShot(arrowsAudioClip, 1);
+			Vector3 startPosition = new Vector3(UnityEngine.Random.Range(-100,100),UnityEngine.Random.Range(20,0),0);
+			Vector3 offset = new Vector3(0,80,20);
+			GameObject arrowClone = (GameObject) Instantiate(arrows[UnityEngine.Random.Range(0, arrows.Length)], startPosition + offset, Quaternion.identity);
+			arrowClone.rigidbody.isKinematic= false;
+			arrowClone.rigidbody.useGravity= true;
+			arrowClone.AddComponent("destroyMeOffScreen");
+			arrowClone.layer= 8;
+			foreach (Transform tf in arrowClone.transform)
+			{
+				tf.gameObject.layer= 8;
+			}
+			if (((lastSpellText!=arrowsName)&&(arrowsTexts.Length>0)))
+			{
+				DisplaySpellText(arrowsTexts[arrowsTextsIndex++]);
+				if (arrowsTextsIndex>=arrowsTexts.Length)
+				{
+					arrowsTextsIndex= 0;
+				}
+				lastSpellText= arrowsName;
+			}
+		}
+	}
+	
 	public virtual void HeadsOff()
 	{
 		for(int i= 0;i<actorHeads.Length;i++)
