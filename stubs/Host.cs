@@ -40,6 +40,14 @@ namespace UnityEngine
 		/// <summary>A prefab: a GameObject that is not in the scene, to be copied by Instantiate.</summary>
 		public static GameObject Prefab(string name) { return new GameObject(name) { prefab = true }; }
 
+		/// <summary>Loads built objects into the scene, as Unity loads a scene: their fields are set, then Awake runs.</summary>
+		public static void Load(params GameObject[] roots)
+		{
+			foreach (GameObject root in roots) root.prefab = false;
+			foreach (GameObject root in roots)
+				foreach (MonoBehaviour mb in root.GetComponentsInChildren(typeof(MonoBehaviour))) Invoke(mb, "Awake");
+		}
+
 		public static void Press(string name) { Input.Press(name); }
 		public static void Hold(string name) { Input.Hold(name); }
 		public static void Release(string name) { Input.Release(name); }

@@ -47,23 +47,12 @@ public abstract class SceneTest : IDisposable
 
 	protected static int Count(string name) { return Host.Scene.Count(go => go.name == name); }
 
-	/// <summary>A LetterController with one placeholder letter prefab for each character of its alphabet.</summary>
-	protected static LetterController Letters(float lineLength = 40, int lines = 3)
+	/// <summary>A loaded LetterController of the example's scene, with its placeholder letters.</summary>
+	protected static LetterController Letters()
 	{
-		GameObject go = Host.Prefab("letters");
-		var lc = go.AddComponent<LetterController>();
-		lc.lineLength = lineLength;
-		lc.numLinesHigh = lines;
-		lc.lineHeight = 2;
-		lc.pictoAlphabet = "abcdefghijklmnopqrstuvwxyz 1234567890".Select(c =>
-		{
-			GameObject letter = Prefab(c == ' ' ? "letter_space" : c.ToString(), typeof(LetterSpacing), typeof(Rigidbody), typeof(MeshRenderer));
-			letter.GetComponent<LetterSpacing>().leftMargin = letter.GetComponent<LetterSpacing>().rightMargin = 0.5f;
-			return letter;
-		}).ToArray();
-		go = (GameObject)UnityEngine.Object.Instantiate(go);
-		go.name = "letters";
-		return go.GetComponent<LetterController>();
+		LetterController lc = WizardScene.Letters("letters", WizardScene.LetterPrefabs(), Vector3.zero);
+		Host.Load(lc.gameObject);
+		return lc;
 	}
 
 	/// <summary>The letters a LetterController shows, line by line, each line read from right to left.</summary>
