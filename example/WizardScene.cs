@@ -23,6 +23,7 @@ public static class WizardScene
 		GameObject camera = Scene("Main Camera", typeof(Camera), typeof(MotionBlur), typeof(BloomAndLensFlares), typeof(Vignetting));
 		camera.tag = "MainCamera";
 		camera.transform.position = new Vector3(0, 0, -100);
+		foreach (Behaviour effect in camera.GetComponentsInChildren(typeof(MonoBehaviour))) effect.enabled = false;
 
 		GameObject wizard = Scene("WIZARD", typeof(AudioSource), typeof(MagicSpells), typeof(KeyboardControl), typeof(CollectHeart), typeof(BoulderManager));
 		wizard.tag = "WIZARD";

@@ -55,11 +55,21 @@ public abstract class SceneTest : IDisposable
 		return lc;
 	}
 
-	/// <summary>The letters a LetterController shows, line by line, each line read from right to left.</summary>
+	/// <summary>The letters a LetterController shows, each line read from right to left, lines joined by |.</summary>
 	protected static string Text(LetterController lc)
 	{
-		var letters = lc.transform.Cast<Transform>().OrderByDescending(t => Math.Round(t.localPosition.y)).ThenByDescending(t => t.localPosition.x);
-		return string.Join("", letters.Select(t => t.name == "letter_space(Clone)" ? " " : t.name.Replace("(Clone)", ""))).Trim();
+		var lines = lc.transform.Cast<Transform>().GroupBy(t => Math.Round(t.localPosition.y)).OrderByDescending(line => line.Key);
+		return string.Join("|", lines.Select(line => string.Concat(line.OrderByDescending(t => t.localPosition.x)
+			.Select(t => t.name == "letter_space(Clone)" ? " " : t.name.Replace("(Clone)", ""))).TrimEnd()));
+	}
+
+	/// <summary>The example's wizard scene, started; its boulder supply is off unless asked for.</summary>
+	protected static MagicSpells Wizard(bool boulderSupply = false)
+	{
+		GameObject wizard = WizardScene.Build();
+		wizard.GetComponent<BoulderManager>().enabled = boulderSupply;
+		Host.Frames(2);
+		return wizard.GetComponent<MagicSpells>();
 	}
 
 	protected static Animation Clips(GameObject go, float length, params string[] names)
