@@ -206,4 +206,211 @@ public class Part002Tests : SceneTest
 		Assert.All(lc.transform.Cast<Transform>(), t => Assert.Equal(top, t.localPosition.y));
 		Assert.Equal(1, GameObject.Find("k(Clone)").rigidbody.velocity.x);
 	}
+
+	[Fact]
+	public void Job21_ArrowKeysPageThroughTextsAndOnePastTheEndClears()
+	{
+		Wizard();
+		var pages = GameObject.Find("wizard text").GetComponent<WizardText>();
+		LetterController lc = pages.letterControllerGO.GetComponent<LetterController>();
+		Assert.Equal("welcome to the siege", Text(lc));
+		foreach (string page in new[] { "press the arrow keys|to turn the page", "the   end", "", "" })
+		{
+			Host.Press("right");
+			Host.Frames(2);
+			Assert.Equal(page, Text(lc));
+		}
+		Assert.Equal(3, pages.currentText);
+		Host.Press("left");
+		Host.Frames(2);
+		Assert.Equal("the   end", Text(lc));
+	}
+
+	/// <summary>An actor with clips of the given length, random animation on, loaded as a scene would be.</summary>
+	private static GameObject Actor(float clipLength, params System.Type[] scripts)
+	{
+		GameObject actor = Prefab("actor", typeof(Animation), typeof(animationControl), typeof(binary_animation));
+		Clips(actor, clipLength, "idle", "cheer", "wave", "death01", "death02", "wake up lower", "up", "down");
+		var control = actor.GetComponent<animationControl>();
+		control.useRandomAnimation = true;
+		control.randomAnimationNames = new[] { "idle", "cheer", "wave" };
+		control.randomExcludedAnimationNames = new[] { "wave" };
+		foreach (System.Type t in scripts) actor.AddComponent(t);
+		Host.Load(actor);
+		return actor;
+	}
+
+	private static string Playing(GameObject go) { return go.animation.Cast<AnimationState>().Single(s => s.enabled).name; }
+
+	[Fact]
+	public void Job22_RandomAnimationsSwitchAfterACycleAndPlayQueuedClipsFirst()
+	{
+		GameObject actor = Actor(1);
+		var control = actor.GetComponent<animationControl>();
+		Host.Frame();
+		string first = Playing(actor);
+		Assert.Equal(0.75f, actor.animation[first].speed);
+		Assert.Equal(WrapMode.Loop, actor.animation[first].wrapMode);
+		Host.Seconds(1.4f);
+		Assert.NotEqual(first, Playing(actor));
+		Assert.NotEqual("wave", Playing(actor));
+		control.forcedAnimations.Add("wave");
+		Host.Seconds(1.4f);
+		Assert.Equal("wave", Playing(actor));
+		control.setAnimateRate("idle", 9);
+		Assert.Equal(6, actor.animation["idle"].speed);
+		control.changeAnimateRate("idle", -10);
+		Assert.Equal(0, actor.animation["idle"].speed);
+	}
+
+	[Fact]
+	public void Job22_ALongClipSwitchesAfterMaxTimeAndASingleNameMayRepeat()
+	{
+		GameObject actor = Actor(100);
+		var control = actor.GetComponent<animationControl>();
+		Host.Frame();
+		string first = Playing(actor);
+		Host.Seconds(4.9f);
+		Assert.Equal(first, Playing(actor));
+		Host.Seconds(0.2f);
+		string second = Playing(actor);
+		Assert.NotEqual(first, second);
+		control.randomAnimationNames = new[] { second };
+		Host.Seconds(5.2f);
+		Assert.Equal(second, Playing(actor));
+	}
+
+	/// <summary>A killable actor and the wizard that collects its heart.</summary>
+	private static Killable Victim()
+	{
+		GameObject wizard = Go("WIZARD", typeof(CollectHeart));
+		var hearts = wizard.GetComponent<CollectHeart>();
+		hearts.collectionPoint = Go("collection point").transform;
+		hearts.collectionPoint.position = new Vector3(10, 0, 0);
+		hearts.distanceFromCollection = 2;
+		GameObject actor = Actor(1.5f);
+		var killable = Add<Killable>(actor);
+		killable.actorGO = actor;
+		killable.heartPrefab = Prefab("heart", typeof(MeshRenderer));
+		Child(killable.heartPrefab, "heart glow");
+		Host.Frame();
+		return killable;
+	}
+
+	[Fact]
+	public void Job23_AKilledActorDiesOnceGivesItsHeartAndWakesAfterSevenSeconds()
+	{
+		Killable killable = Victim();
+		GameObject actor = killable.actorGO;
+		actor.GetComponent<binary_animation>().up();
+		killable.KillActor();
+		string death = Playing(actor);
+		Assert.Contains(death, new[] { "death01", "death02" });
+		Assert.Equal(WrapMode.Once, actor.animation[death].wrapMode);
+		Assert.False(actor.GetComponent<animationControl>().useRandomAnimation || actor.GetComponent<binary_animation>().alive);
+		killable.KillActor();
+		Host.Seconds(1.6f);
+		Assert.True(killable.isDead);
+		Assert.Equal(1, Count("heart(Clone)"));
+		Host.Seconds(7);
+		Assert.True(actor.animation.IsPlaying("wake up lower"));
+		for (int frame = 0; frame < 100 && !actor.GetComponent<binary_animation>().alive; frame++) Host.Frame();
+		Assert.True(actor.GetComponent<animationControl>().useRandomAnimation);
+		Assert.True(actor.animation.IsPlaying("up"));
+	}
+
+	[Fact]
+	public void Job24_ATakenHeartFliesToTheCollectionPointShrinksAndGoes()
+	{
+		Killable killable = Victim();
+		killable.KillActor();
+		Host.Seconds(1.6f);
+		GameObject heart = GameObject.Find("heart(Clone)");
+		Assert.True(heart.renderer.enabled);
+		Assert.Equal(8, heart.layer);
+		Assert.Equal(0, heart.transform.childCount);
+		Host.Seconds(0.5f);
+		Assert.InRange(heart.transform.position.x, 1, 9);
+		Assert.True(heart.transform.localScale.x > 1);
+		Host.Seconds(2);
+		Assert.False(heart);
+	}
+
+	[Fact]
+	public void Job25_AnActorSleepsThenWakesAndGoesUpOrDownWhenReversed()
+	{
+		foreach (bool reversed in new[] { false, true })
+		{
+			GameObject actor = Actor(1, typeof(WakeUpFromDeath));
+			var wake = actor.GetComponent<WakeUpFromDeath>();
+			wake.reverseStartAnimation = reversed;
+			Assert.False(actor.GetComponent<animationControl>().useRandomAnimation || actor.GetComponent<binary_animation>().alive);
+			Assert.False(actor.animation.isPlaying);
+			Host.Seconds(4.02f);
+			Assert.True(actor.animation.IsPlaying("wake up lower"));
+			Assert.True(actor.GetComponent<animationControl>().useRandomAnimation);
+			Host.Seconds(1.08f);
+			Assert.True(actor.animation.IsPlaying(reversed ? "down" : "up"));
+		}
+	}
+
+	public class Receiver : MonoBehaviour
+	{
+		public int calls;
+		public void binary_animation_trigger_counter_func() { calls++; }
+	}
+
+	[Fact]
+	public void Job26_EdgesCountUpToTheChosenHitsOnlyWhileSomethingIsPresent()
+	{
+		GameObject counterGO = Go("counter", typeof(binary_animation_trigger_counter), typeof(Receiver), typeof(object_present_disable_binary_animation_trigger_counter));
+		var counter = counterGO.GetComponent<binary_animation_trigger_counter>();
+		counter.minHits = counter.maxHits = 2;
+		counterGO.GetComponent<object_present_disable_binary_animation_trigger_counter>().bintrig = counter;
+		var nest = Add<object_present_script>(Go("nest"));
+		nest.targetObject = counterGO;
+		GameObject lever = Go("lever", typeof(binary_animation_trigger_script), typeof(binary_animation));
+		Clips(lever, 1, "up", "down");
+		var trigger = lever.GetComponent<binary_animation_trigger_script>();
+		trigger.triggerObject = counterGO;
+		trigger.triggerSound = new AudioClip("click");
+		var binanim = lever.GetComponent<binary_animation>();
+		Host.Frame();
+		for (int round = 0; round < 2; round++)
+		{
+			for (int hit = 0; hit < 2; hit++)
+			{
+				binanim.up();
+				Host.Frames(3);
+				binanim.down();
+				Host.Frames(3);
+			}
+			nest.connectedObject = lever;
+		}
+		Assert.Equal(1, counterGO.GetComponent<Receiver>().calls);
+		Assert.Equal(4, lever.audio.played.Count);
+	}
+
+	[Fact]
+	public void Job27_OffScreenTimedAndCollidedObjectsAreCleanedUp()
+	{
+		GameObject high = Go("high", typeof(destroyMeOffScreen)), low = Go("low", typeof(destroyMeOffScreen));
+		high.GetComponent<destroyMeOffScreen>().killDuration = 5;
+		high.transform.position = new Vector3(0, 40, 0);
+		low.transform.position = new Vector3(0, -60, 0);
+		GameObject timed = Go("timed", typeof(DestroyOverTimeEffect));
+		timed.GetComponent<DestroyOverTimeEffect>().destroytime = 1;
+		GameObject pushed = Go("pushed", typeof(Rigidbody), typeof(ConstantForce), typeof(onCollisionRemoveForce));
+		Host.Frame();
+		Assert.False(low);
+		Host.Frames(3);
+		Assert.True(high);
+		Host.Frames(2);
+		Assert.False(high);
+		Host.Hit(pushed, "OnCollisionEnter", new Collision(Add<Collider>(Go("wall"))));
+		Host.Seconds(0.1f);
+		Assert.Null(pushed.constantForce);
+		Host.Seconds(0.9f);
+		Assert.False(timed);
+	}
 }
