@@ -58,4 +58,189 @@ public class Part001Tests : SceneTest
 	{
 		Assert.Equal(words, new NumberConverter().changeNumericToWords(number));
 	}
+
+	private static GoldCounterController GoldCounter(string[] topTexts, string[] botTexts)
+	{
+		var gold = Add<GoldCounterController>(Go("gold counter"));
+		gold.topTexts = topTexts;
+		gold.botTexts = botTexts;
+		gold.topLetterControllerGO = Letters().gameObject;
+		gold.botLetterControllerGO = Letters().gameObject;
+		return gold;
+	}
+
+	private static LetterController Top(GoldCounterController gold) { return gold.topLetterControllerGO.GetComponent<LetterController>(); }
+
+	[Fact]
+	public void Job01_CrowdReactsByAct()
+	{
+		var crowd = Add<CrowdController>(Go("crowd"));
+		GameObject member = Child(crowd.gameObject, "member", typeof(Animation), typeof(animationControl));
+		GoldCounterController gold = GoldCounter(new[] { "no gold", "one bar" }, new[] { "poor", "rich" });
+		crowd.wingbarGO = Go("wingbar", typeof(act1_wing_trigger));
+		crowd.wingbarGO.GetComponent<act1_wing_trigger>().goldCounterGO = gold.gameObject;
+		crowd.actNumber = 1;
+		crowd.goldBarThreshold = 0.5f;
+		crowd.maxNumFistShakeRepitions = 5;
+		Host.Frames(2);
+		crowd.ActivateMob(0.5f);
+		Host.Press("t");
+		Host.Frames(2);
+		Assert.Equal("one bar", Text(Top(gold)));
+		Assert.Equal("rich", Text(gold.botLetterControllerGO.GetComponent<LetterController>()));
+
+		crowd.actNumber = 2;
+		crowd.ActivateMob(0.5f);
+		Assert.Equal(new[] { "fistWave", "fistWave" }, member.GetComponent<animationControl>().forcedAnimations.Cast<string>());
+
+		crowd.actNumber = 3;
+		crowd.arrowPrefab = Prefab("crowd_crossbow_bolt", typeof(MeshRenderer), typeof(Rigidbody), typeof(act3_damage_tower));
+		crowd.arrowLocation = Go("arrow location").transform;
+		crowd.towerGO = Go("tower");
+		crowd.shootSound = new AudioClip("shoot");
+		crowd.ActivateMob(0.9f);
+		Assert.Equal(0, Count("crowd_crossbow_bolt(Clone)"));
+		crowd.ActivateMob(1);
+		Assert.Equal(11, member.GetComponent<animationControl>().forcedAnimations.Count);
+		GameObject bolt = GameObject.Find("crowd_crossbow_bolt(Clone)");
+		Assert.Same(crowd.towerGO, bolt.GetComponent<act3_damage_tower>().tower);
+		Assert.Equal(-250, bolt.GetComponent<destroyMeOffScreen>().ifLowerThenThisDestory);
+		Assert.True(bolt.renderer.enabled && bolt.rigidbody.velocity.x > 30 && bolt.rigidbody.velocity.y > 30);
+		Assert.Equal("shoot", crowd.audio.played.Single().name);
+		Host.Seconds(5);
+		Assert.False(bolt);
+
+		crowd.actNumber = 4;
+		crowd.ActivateMob(0.25f);
+		Assert.Equal("mob act 4 value 0.25", Host.log.Last());
+	}
+
+	[Fact]
+	public void Job02_HitsDamageTheTowerWhichShakesStepsItsTextAndCrumbles()
+	{
+		GameObject tower = Go("tower", typeof(act3_tower_controller));
+		Clips(tower, 0.1f, "towerShake");
+		var controller = tower.GetComponent<act3_tower_controller>();
+		controller.numStatesBeforeCrumble = 2;
+		controller.towerDamageText = new[] { "s0", "s1", "s2" };
+		controller.towerLetterControllerGO = Letters().gameObject;
+		controller.towerPieces = Enumerable.Range(0, 3).Select(i => Child(tower, "piece", typeof(Rigidbody))).ToArray();
+		foreach (GameObject piece in controller.towerPieces) piece.rigidbody.isKinematic = true;
+		GameObject wall = Go("wall", typeof(Collider));
+		wall.tag = "TOWER";
+		GameObject bolt = Go("crowd_crossbow_bolt(Clone)", typeof(Rigidbody), typeof(act3_damage_tower));
+		Child(bolt, "trail");
+		var boltDamage = bolt.GetComponent<act3_damage_tower>();
+		boltDamage.tower = tower;
+		boltDamage.numberDamage = 5;
+		boltDamage.stickChance = 1;
+		boltDamage.arrowLifetime = 1;
+		var fire = Add<act3_damage_tower>(Go("fireball"));
+		fire.tower = tower;
+		Host.Frames(2);
+		Host.Hit(bolt, "OnTriggerEnter", wall.GetComponent<Collider>());
+		Host.Frame();
+		Assert.True(tower.animation.IsPlaying("towerShake"));
+		Assert.Equal("s0", Text(controller.towerLetterControllerGO.GetComponent<LetterController>()));
+		Assert.Same(wall.transform, bolt.transform.parent);
+		Assert.True(bolt.rigidbody.isKinematic && bolt.transform.childCount == 0 && bolt.GetComponent<act3_damage_tower>() == null);
+		fire.SetFireDamage();
+		for (int i = 0; i < 3; i++) Host.Hit(fire.gameObject, "OnTriggerEnter", wall.GetComponent<Collider>());
+		Host.Frames(2);
+		Assert.Equal("s2", Text(controller.towerLetterControllerGO.GetComponent<LetterController>()));
+		Assert.Null(controller.towerPieces[0].transform.parent);
+		Assert.False(controller.towerPieces[0].rigidbody.isKinematic);
+		for (int i = 0; i < 2; i++) Host.Hit(fire.gameObject, "OnTriggerEnter", wall.GetComponent<Collider>());
+		Host.Frames(2);
+		Assert.Equal("", Text(controller.towerLetterControllerGO.GetComponent<LetterController>()));
+		Assert.Same(tower.transform, controller.towerPieces[1].transform.parent);
+		Assert.Null(controller.towerPieces[2].transform.parent);
+		Assert.Equal(new[] { "break off 0", "break off 2" }, Host.log.Where(l => l.StartsWith("break off")));
+		Assert.Contains("tower state 2, tower damage 20", Host.log);
+		Host.Seconds(1);
+		Assert.False(bolt);
+		Assert.False(tower.animation.isPlaying);
+	}
+
+	[Fact]
+	public void Job04_FireShowsOneFlameOfItsLevelAndDiesDown()
+	{
+		GameObject fireGO = Go("fire", typeof(AudioSource), typeof(animatedFire));
+		var fire = fireGO.GetComponent<animatedFire>();
+		fire.flames = Enumerable.Range(0, 5).Select(i => Go("flame" + i, typeof(MeshRenderer))).ToArray();
+		fire.flameSounds = new[] { new AudioClip("low"), new AudioClip("mid"), new AudioClip("high") };
+		fire.flameDownTime = 1;
+		fire.setFlameLevel(7);
+		Host.Frame();
+		int[] Lit() { return Enumerable.Range(0, 5).Where(i => fire.flames[i].renderer.enabled).ToArray(); }
+		Assert.Contains(Assert.Single(Lit()), new[] { 3, 4 });
+		Host.Seconds(1.1f);
+		Assert.Equal(2, fire.getFlameLevel());
+		Assert.Contains(Assert.Single(Lit()), new[] { 1, 2 });
+		Assert.Equal(new[] { "high", "mid" }, fireGO.audio.played.Select(c => c.name));
+		Host.Seconds(3);
+		Assert.Equal(0, fire.getFlameLevel());
+		Assert.Empty(Lit());
+		Assert.False(fireGO.audio.isPlaying);
+		fire.doNotDie = true;
+		fire.setFlameLevel(-1);
+		fire.setFlameLevel(fire.getFlameLevel() + 1);
+		Host.Seconds(3);
+		Assert.Equal(1, fire.getFlameLevel());
+		Assert.Contains(Assert.Single(Lit()), new[] { 0, 1 });
+	}
+
+	private static ArrowAttack Attack(string name)
+	{
+		var attack = Add<ArrowAttack>(Go(name));
+		attack.arrows = new[] { Prefab(name + " arrow", typeof(Rigidbody)) };
+		Child(attack.arrows[0], "feather");
+		return attack;
+	}
+
+	private static ScrollManager Player(float distance)
+	{
+		var scroller = Add<ScrollManager>(Go("player"));
+		scroller.enabled = false;
+		scroller.totalDistance = distance;
+		return scroller;
+	}
+
+	[Fact]
+	public void Job05_ArrowsFlyTiltedAndBackAndFrontAttacksFireOnceForTheLeaderOrTrailer()
+	{
+		ArrowAttack attack = Attack("attack");
+		attack.ActivateArrow();
+		GameObject arrow = GameObject.Find("attack arrow(Clone)");
+		float tilt = arrow.transform.eulerAngles.z, scale = arrow.transform.localScale.x;
+		Assert.InRange(tilt, 250, 274.01f);
+		Assert.InRange(scale, 9, 12);
+		Assert.Equal(10, arrow.transform.localScale.z);
+		Vector3 push = arrow.constantForce.force;
+		Assert.InRange(push.magnitude, 80, 110);
+		Assert.Equal(push.normalized, arrow.transform.rotation * Vector3.up);
+		Assert.True(arrow.GetComponent<destroyMeOffScreen>() && arrow.GetComponent<onCollisionRemoveForce>());
+		Assert.Equal(new[] { 8, 8 }, new[] { arrow.layer, arrow.transform.Cast<Transform>().Single().gameObject.layer });
+
+		ScrollManager leader = Player(20), trailer = Player(10);
+		var back = Add<BackArrowAttack>(Go("back"));
+		back.thisPlayerScroller = leader;
+		back.otherPlayerScroller = trailer;
+		back.otherPlayerBackAttack = Attack("other back");
+		var front = Add<FrontArrowAttack>(Go("front"));
+		front.thisPlayerScroller = leader;
+		front.otherPlayerScroller = trailer;
+		front.otherPlayerFrontAttack = Attack("other front");
+		Host.Seconds(2.9f);
+		Assert.Equal(0, Count("other back arrow(Clone)"));
+		Host.Seconds(0.2f);
+		Assert.Equal(1, Count("other back arrow(Clone)"));
+		Assert.False(back);
+		Assert.True(front);
+		leader.totalDistance = 5;
+		Host.Frames(2);
+		Assert.Equal(1, Count("other back arrow(Clone)"));
+		Assert.Equal(1, Count("other front arrow(Clone)"));
+		Assert.False(front);
+	}
 }
