@@ -243,4 +243,181 @@ public class Part001Tests : SceneTest
 		Assert.Equal(1, Count("other front arrow(Clone)"));
 		Assert.False(front);
 	}
+
+	[Fact]
+	public void Job06_AsteroidsScrollSpeedBoostsFireArrowsAndDistanceIsShown()
+	{
+		var race = Add<ScrollManager>(Go("race"));
+		race.spawnRight = Go("spawn right").transform;
+		race.destroyLeft = Go("destroy left").transform;
+		race.destroyLeft.position = new Vector3(100, 0, 0);
+		GameObject rock = Prefab("asteroid", typeof(Rigidbody));
+		Child(rock, "hull", typeof(Collider));
+		race.asteroidTypes = new[] { rock };
+		var counter = Add<DistanceCounterController>(Go("distance"));
+		counter.topLetterControllerGO = Letters().gameObject;
+		race.distanceWordControllerGO = counter.gameObject;
+		race.arrowsSpawnAtSpeeds = new[] { 10f, 50f };
+		race.arrowsSpawnFrequency = new[] { 0.5f, 0.5f };
+		race.numberArrowSpawns = new[] { 1, 3 };
+		race.arrowSpawner = Go("spawner", typeof(KillerArrows));
+		race.arrowSpawner.GetComponent<KillerArrows>().arrows = new[] { Prefab("killer arrow", typeof(Rigidbody)) };
+		Host.Frames(10);
+		GameObject[] asteroids = Host.Scene.Where(go => go.name == "asteroid(Clone)").ToArray();
+		Assert.NotEmpty(asteroids);
+		Assert.All(asteroids, a => Assert.Empty(a.GetComponentsInChildren(typeof(Collider))));
+		Assert.All(asteroids, a => Assert.InRange(a.transform.position.y, -95, 95));
+		asteroids[0].transform.position = new Vector3(100.1f, 0, 0);
+		race.increaseSpeed(2);
+		Assert.Equal(70.71f, race.currentSpeed, 0.01f);
+		Host.Frame();
+		Assert.False(asteroids[0]);
+		AsteroidBehavior moving = asteroids[1].GetComponent<AsteroidBehavior>();
+		Assert.Equal(race.currentSpeed, moving.currentSpeed);
+		Assert.Equal(moving.baseSpeed + moving.currentSpeed, asteroids[1].rigidbody.velocity.x, 0.01f);
+		Host.Seconds(0.5f);
+		Assert.Equal(3, Count("killer arrow(Clone)"));
+		Assert.Contains("fire 3 arrows", Host.log);
+		while (Time.time < 1.02f) Host.Frame();
+		Assert.Equal(new NumberConverter().changeNumericToWords((int)race.totalDistance), Text(counter.topLetterControllerGO.GetComponent<LetterController>()));
+		race.scrollDrag = 10000;
+		Host.Frame();
+		Assert.Equal(0, race.currentSpeed);
+	}
+
+	[Fact]
+	public void Job08_GoldCaptionsSwapOnceAFrameAndEndWithTheirLists()
+	{
+		GoldCounterController gold = GoldCounter(new[] { "none", "one", "two" }, new string[0]);
+		Host.Frames(2);
+		Assert.Equal("none", Text(Top(gold)));
+		Assert.Equal("", Text(gold.botLetterControllerGO.GetComponent<LetterController>()));
+		gold.AddGold(1);
+		gold.AddGold(1);
+		Host.Frames(2);
+		Assert.Equal("two", Text(Top(gold)));
+		gold.AddGold(1);
+		Host.Frames(2);
+		Assert.Equal("", Text(Top(gold)));
+	}
+
+	[Fact]
+	public void Job09_LevelFadesInThenZOrXFadesOutAndLoadsANamedLevel()
+	{
+		var loader = Add<LevelLoader>(Go("loader"));
+		loader.nextLevel = "act4";
+		loader.fadeTextureGO = Go("fade", typeof(MeshRenderer));
+		Material fade = loader.fadeTextureGO.renderer.material;
+		Host.Seconds(1);
+		Assert.InRange(fade.GetColor("_TintColor").a, 0.4f, 0.6f);
+		Host.Press("z");
+		Host.Seconds(1.1f);
+		Assert.Equal(0, fade.GetColor("_TintColor").a, 0.02f);
+		Host.Press("x");
+		Host.Seconds(1.9f);
+		Assert.Null(Application.loadedLevelName);
+		Host.Seconds(0.2f);
+		Assert.Equal("act4", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void Job10_AWorkableBoulderEveryFourSecondsWhileTheNestIsEmpty()
+	{
+		MagicSpells spells = Wizard(true);
+		var nest = GameObject.Find("boulder nest").GetComponent<object_present_script>();
+		int Drops() { return spells.audio.played.Count(c => c.name == "fallingFruitAudioClip"); }
+		GameObject first = GameObject.Find("workable boulder(Clone)");
+		Assert.Equal(1, Drops());
+		Host.Seconds(3.9f);
+		Assert.Equal(1, Drops());
+		Host.Seconds(0.2f);
+		Assert.Equal(2, Drops());
+		Assert.False(first);
+		Assert.Equal(1, Count("workable boulder(Clone)"));
+		nest.connectedObject = GameObject.Find("workable boulder(Clone)");
+		Host.Seconds(8);
+		Assert.Equal(2, Drops());
+	}
+
+	[Fact]
+	public void Job11_APickaxeDestroysWhatCarriesDestroyedAndLowersTheCountOnce()
+	{
+		MagicSpells spells = Wizard();
+		spells.objLimit = 1;
+		var pickaxe = Add<pickAxeTrigger>(Go("pickaxe"));
+		Assert.Equal(1, spells.Boulders(Go("rock", typeof(Rigidbody))));
+		GameObject rock = GameObject.Find("rock(Clone)");
+		rock.AddComponent<destroyed>();
+		GameObject plain = Go("plain", typeof(Rigidbody));
+		Host.Frame();
+		Collider part = Add<Collider>(Child(rock, "part"));
+		Host.Hit(pickaxe.gameObject, "OnTriggerEnter", part);
+		Host.Hit(pickaxe.gameObject, "OnTriggerEnter", part);
+		Host.Hit(pickaxe.gameObject, "OnTriggerEnter", Add<Collider>(plain));
+		Host.Frame();
+		Assert.False(rock);
+		Assert.True(plain);
+		Assert.Equal(1, spells.Boulders(plain));
+		Assert.Equal(0, spells.Boulders(plain));
+	}
+
+	[Fact]
+	public void Job12_BulletsCostASkullLifeAndBreakItIntoPieces()
+	{
+		GameObject skullGO = Go("skull", typeof(Rigidbody), typeof(Skull));
+		skullGO.rigidbody.useGravity = false;
+		skullGO.transform.localScale = new Vector3(2, 3, 1);
+		skullGO.transform.position = new Vector3(10, 0, 0);
+		skullGO.transform.rotation = Quaternion.Euler(0, 0, 90);
+		var skull = skullGO.GetComponent<Skull>();
+		skull.life = 2;
+		skull.particleObject = Prefab("spark");
+		GameObject piece = Prefab("jaw", typeof(Rigidbody));
+		piece.rigidbody.useGravity = false;
+		piece.transform.position = new Vector3(1, 0, 0);
+		skull.explosionObjects = new[] { piece.transform };
+		Collider bullet = Add<Collider>(Go("bullet")), stone = Add<Collider>(Go("stone"));
+		bullet.tag = "bullet";
+		var hit = new Collision(bullet, new ContactPoint(new Vector3(1, 2, 0), Vector3.up), new ContactPoint(new Vector3(3, 4, 0), Vector3.up));
+		Host.Hit(skullGO, "OnCollisionEnter", new Collision(stone, new ContactPoint()));
+		Host.Hit(skullGO, "OnCollisionEnter", hit);
+		Assert.Equal(1, skull.life);
+		Assert.Equal(new[] { new Vector3(1, 2, 0), new Vector3(3, 4, 0) }, Host.Scene.Where(go => go.name == "spark(Clone)").Select(go => go.transform.position));
+		skull.KickForce(50);
+		skull.KickTorque(1);
+		Host.Frame();
+		Assert.Equal(1, skullGO.rigidbody.velocity.x, 0.01f);
+		Assert.True(skullGO.rigidbody.angularVelocity.z > 0);
+		Vector3 at = skullGO.transform.position;
+		Host.Hit(skullGO, "OnCollisionEnter", hit);
+		Host.Frame();
+		Assert.False(skullGO);
+		Assert.Equal(4, Count("spark(Clone)"));
+		GameObject jaw = GameObject.Find("jaw(Clone)");
+		Assert.Equal(new Vector3(2, 3, 1), jaw.transform.localScale);
+		Assert.Equal(2, jaw.transform.position.y - at.y, 0.01f);
+		Assert.Equal(at.x, jaw.transform.position.x, 0.01f);
+		Assert.InRange(jaw.rigidbody.velocity.x, 0.01f * 0.5f, 0.02f * 0.8f);
+	}
+
+	[Fact]
+	public void Job13_SmallMotions()
+	{
+		GameObject target = Go("target");
+		var follower = Add<LerpToLocation>(Go("follower"));
+		follower.targetTrans = target;
+		GameObject shot = Go("shot", typeof(Rigidbody), typeof(angledProjectile));
+		shot.rigidbody.useGravity = false;
+		GameObject moon = Go("moon", typeof(MoonTimer));
+		GameObject floater = Go("floater", typeof(FloatToTopOfScreen), typeof(StartPosition));
+		floater.GetComponent<FloatToTopOfScreen>().floatMe = true;
+		Host.Frame();
+		target.transform.position = new Vector3(3, 4, 5);
+		Host.Seconds(1);
+		Assert.Equal(target.transform.position, follower.transform.position);
+		Assert.InRange(shot.rigidbody.velocity.x, 2950 * 0.02f, 3510 * 0.02f);
+		Assert.Equal(359.8f, moon.transform.eulerAngles.z, 0.01f);
+		Assert.Equal(5.1f, floater.transform.position.y, 0.01f);
+		Assert.Equal(Vector3.zero, floater.GetComponent<StartPosition>().startPosition);
+	}
 }
