@@ -413,4 +413,25 @@ public class Part002Tests : SceneTest
 		Host.Seconds(0.9f);
 		Assert.False(timed);
 	}
+
+	[Fact]
+	public void BinaryAnimationKeepsASwitchWhileNotAliveAndIgnoresNoChange()
+	{
+		GameObject actor = Go("actor");
+		Clips(actor, 1, "up", "down");
+		var binanim = Add<binary_animation>(actor);
+		binanim.down();
+		binanim.setUp();
+		Host.Frame();
+		Assert.False(binanim.isTriggerDown() || binanim.isTriggerUp() || actor.animation.isPlaying);
+		binanim.alive = false;
+		binanim.down();
+		Host.Frame();
+		Assert.True(binanim.isTriggerDown() && binanim.needToSetAnimation);
+		Assert.False(actor.animation.isPlaying);
+		binanim.alive = true;
+		Host.Frame();
+		Assert.False(binanim.isTriggerDown() || binanim.needToSetAnimation);
+		Assert.True(actor.animation.IsPlaying("down"));
+	}
 }

@@ -7,7 +7,8 @@ using Xunit;
 
 /// <summary>
 /// Each test builds its own scene on the engine stand-in, as the Unity inspector would, and plays
-/// Unity's part: it steps frames, presses input and delivers hits. A script exception fails the test.
+/// Unity's part: it steps frames, presses input and delivers hits. A script exception or
+/// logged error fails the test.
 /// </summary>
 public abstract class SceneTest : IDisposable
 {
@@ -20,6 +21,7 @@ public abstract class SceneTest : IDisposable
 	public void Dispose()
 	{
 		Assert.Empty(Host.exceptions);
+		Assert.DoesNotContain(Host.log, line => line.StartsWith("Error: "));
 	}
 
 	protected static GameObject Go(string name, params Type[] components)
