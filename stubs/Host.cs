@@ -13,7 +13,7 @@ namespace UnityEngine
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		private static readonly List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
 		private static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
-		private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+		private static readonly Dictionary<(Type, string, Type), MethodInfo> methods = new Dictionary<(Type, string, Type), MethodInfo>();
 
 		/// <summary>Every line Debug wrote, errors first marked "Error: ".</summary>
 		public static readonly List<string> log = new List<string>();
@@ -71,7 +71,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.frameCount++;
-			MonoBehaviour[] scripts = Scripts();
+			MonoBehaviour[] scripts = Live<MonoBehaviour>();
 			foreach (MonoBehaviour mb in scripts)
 				if (Runs(mb) && !mb.started)
 				{
@@ -95,8 +95,6 @@ namespace UnityEngine
 
 		private static bool Runs(MonoBehaviour mb) { return Object.Alive(mb) && mb.enabled && mb.gameObject.live; }
 
-		private static MonoBehaviour[] Scripts() { return Live<MonoBehaviour>(); }
-
 		private static T[] Live<T>() where T : Component
 		{
 			return objects.Where(go => go.live).SelectMany(go => go.components.OfType<T>()).ToArray();
@@ -115,7 +113,7 @@ namespace UnityEngine
 
 		private static MethodInfo FindMethod(Type type, string name, Type[] parameters)
 		{
-			var key = (type, name + parameters.Length + (parameters.Length > 0 ? parameters[0].Name : ""));
+			var key = (type, name, parameters.Length > 0 ? parameters[0] : null);
 			if (methods.TryGetValue(key, out MethodInfo found)) return found;
 			for (Type t = type; found == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 				found = t.GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, parameters, null);
