@@ -72,18 +72,15 @@ namespace UnityEngine
 		{
 			Time.frameCount++;
 			MonoBehaviour[] scripts = Live<MonoBehaviour>();
-			foreach (MonoBehaviour mb in scripts)
-				if (Runs(mb) && !mb.started)
-				{
-					mb.started = true;
-					Invoke(mb, "Start");
-				}
+			StartAll(scripts);
 			foreach (MonoBehaviour mb in scripts) if (Runs(mb) && mb.started) Invoke(mb, "FixedUpdate");
 			foreach (Rigidbody rb in Live<Rigidbody>()) rb.Step(Time.fixedDeltaTime);
 			foreach (MonoBehaviour mb in scripts) if (Runs(mb) && mb.started) Invoke(mb, "Update");
 			foreach (Animation a in Live<Animation>()) a.Step(Time.deltaTime);
 			foreach (Coroutine co in coroutines.ToArray()) if (!co.done && co.Due) co.Step();
 			coroutines.RemoveAll(co => co.done);
+			// Scripts added during the frame, and those their Start adds, start before it ends.
+			while (Live<MonoBehaviour>().Any(mb => Runs(mb) && !mb.started)) StartAll(Live<MonoBehaviour>());
 			foreach (var due in destroys.ToArray())
 				if (due.Value <= Time.time + 0.0001f)
 				{
@@ -91,6 +88,16 @@ namespace UnityEngine
 					if (Object.Alive(due.Key)) due.Key.DestroyNow();
 				}
 			Input.EndFrame();
+		}
+
+		private static void StartAll(MonoBehaviour[] scripts)
+		{
+			foreach (MonoBehaviour mb in scripts)
+				if (Runs(mb) && !mb.started)
+				{
+					mb.started = true;
+					Invoke(mb, "Start");
+				}
 		}
 
 		private static bool Runs(MonoBehaviour mb) { return Object.Alive(mb) && mb.enabled && mb.gameObject.live; }

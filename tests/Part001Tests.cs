@@ -188,6 +188,7 @@ public class Part001Tests : SceneTest
 		Host.Seconds(3);
 		Assert.Equal(1, fire.getFlameLevel());
 		Assert.Contains(Assert.Single(Lit()), new[] { 0, 1 });
+		Assert.True(fireGO.audio.isPlaying);
 	}
 
 	private static ArrowAttack Attack(string name)
@@ -299,6 +300,12 @@ public class Part001Tests : SceneTest
 		gold.AddGold(1);
 		Host.Frames(2);
 		Assert.Equal("", Text(Top(gold)));
+		gold.AddGold(-1);
+		Host.Frame();
+		gold.AddGold(-1);
+		Host.Seconds(4);
+		Assert.Equal("one", Text(Top(gold)));
+		Assert.Equal(Top(gold).transform.childCount, Host.Scene.Count(go => go.name.EndsWith("(Clone)")));
 	}
 
 	[Fact]

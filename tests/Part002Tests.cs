@@ -183,6 +183,11 @@ public class Part002Tests : SceneTest
 		Assert.True(stages.removeBehavior.hasBeenRemoved && a.rigidbody.velocity.y < 0);
 		Host.Seconds(4);
 		Assert.Equal(0, Clones("a", "b", "c", "d"));
+		lc.SetText("ab", new FadeInFadeOutBehavior());
+		Host.Frame();
+		lc.RemoveLetters();
+		Host.Seconds(4);
+		Assert.Equal(0, Clones("a", "b"));
 	}
 
 	[Fact]
@@ -224,6 +229,12 @@ public class Part002Tests : SceneTest
 		Host.Press("left");
 		Host.Frames(2);
 		Assert.Equal("the   end", Text(lc));
+		Host.Press("left");
+		Host.Frame();
+		Host.Press("left");
+		Host.Seconds(4);
+		Assert.Equal("welcome to the siege", Text(lc));
+		Assert.DoesNotContain(Host.Scene, go => go.GetComponent<LetterBehaviorController>() && !go.transform.parent);
 	}
 
 	/// <summary>An actor with clips of the given length, random animation on, loaded as a scene would be.</summary>

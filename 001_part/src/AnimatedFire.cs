@@ -40,6 +40,7 @@ public class animatedFire : MonoBehaviour
 			if (flameSwitchCheck == 0)
 			{
 				audio.Stop();
+				(audio as AudioSource).clip = null;
 			}
 			else if (flameSwitchCheck == 1)
 			{
@@ -47,7 +48,8 @@ public class animatedFire : MonoBehaviour
 				// required.
 				int i1 = UnityEngine.Random.Range(0, 2);
 				(flames [i1].transform as Transform).renderer.enabled = true;
-				// The clip is only restarted on change, so the loop is not restarted every tick.
+				// The clip is only restarted on change (level 0 clears it), so the loop is not restarted
+				// every tick.
 				if ((audio as AudioSource).clip != flameSounds[0]) playSound(flameSounds[0], 0.3f);
 			}
 			else if (flameSwitchCheck == 2)
