@@ -80,7 +80,7 @@ namespace UnityEngine
 			foreach (Coroutine co in coroutines.ToArray()) if (!co.done && co.Due) co.Step();
 			coroutines.RemoveAll(co => co.done);
 			// Scripts added during the frame, and those their Start adds, start before it ends.
-			while (Live<MonoBehaviour>().Any(mb => Runs(mb) && !mb.started)) StartAll(Live<MonoBehaviour>());
+			while (StartAll(Live<MonoBehaviour>())) { }
 			foreach (var due in destroys.ToArray())
 				if (due.Value <= Time.time + 0.0001f)
 				{
@@ -90,14 +90,17 @@ namespace UnityEngine
 			Input.EndFrame();
 		}
 
-		private static void StartAll(MonoBehaviour[] scripts)
+		/// <summary>Runs Start on those of the scripts not yet started; false when there were none.</summary>
+		private static bool StartAll(MonoBehaviour[] scripts)
 		{
+			bool any = false;
 			foreach (MonoBehaviour mb in scripts)
 				if (Runs(mb) && !mb.started)
 				{
-					mb.started = true;
+					mb.started = any = true;
 					Invoke(mb, "Start");
 				}
+			return any;
 		}
 
 		private static bool Runs(MonoBehaviour mb) { return Object.Alive(mb) && mb.enabled && mb.gameObject.live; }
