@@ -361,6 +361,7 @@ public class Part001Tests : SceneTest
 		Host.Hit(pickaxe.gameObject, "OnTriggerEnter", part);
 		Host.Hit(pickaxe.gameObject, "OnTriggerEnter", part);
 		Host.Hit(pickaxe.gameObject, "OnTriggerEnter", Add<Collider>(plain));
+		Host.Hit(pickaxe.gameObject, "OnTriggerEnter", Add<Collider>(Go("wall")));
 		Host.Frame();
 		Assert.False(rock);
 		Assert.True(plain);
@@ -403,8 +404,8 @@ public class Part001Tests : SceneTest
 		GameObject jaw = GameObject.Find("jaw(Clone)");
 		Assert.Equal(new Vector3(2, 3, 1), jaw.transform.localScale);
 		Assert.Equal(2, jaw.transform.position.y - at.y, 0.01f);
-		Assert.Equal(at.x, jaw.transform.position.x, 0.01f);
-		Assert.InRange(jaw.rigidbody.velocity.x, 0.01f * 0.5f, 0.02f * 0.8f);
+		Assert.Equal(at.x + jaw.rigidbody.velocity.x * Time.deltaTime, jaw.transform.position.x, 0.01f);
+		Assert.InRange(jaw.rigidbody.velocity.x, 0.5f, 0.8f);
 	}
 
 	[Fact]

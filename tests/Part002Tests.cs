@@ -363,6 +363,13 @@ public class Part002Tests : SceneTest
 			Host.Seconds(1.08f);
 			Assert.True(actor.animation.IsPlaying(reversed ? "down" : "up"));
 		}
+		// Without animationControl the actor still wakes, and binary animation goes up.
+		GameObject sleeper = Prefab("sleeper", typeof(Animation), typeof(binary_animation));
+		Clips(sleeper, 1, "wake up lower", "up", "down");
+		sleeper.AddComponent<WakeUpFromDeath>();
+		Host.Load(sleeper);
+		Host.Seconds(5.1f);
+		Assert.True(sleeper.animation.IsPlaying("up"));
 	}
 
 	public class Receiver : MonoBehaviour
@@ -387,6 +394,7 @@ public class Part002Tests : SceneTest
 		trigger.triggerSound = new AudioClip("click");
 		var binanim = lever.GetComponent<binary_animation>();
 		Host.Frame();
+		Host.Hit(nest.gameObject, "OnTriggerEnter", Add<Collider>(Go("ground")));
 		for (int round = 0; round < 2; round++)
 		{
 			for (int hit = 0; hit < 2; hit++)

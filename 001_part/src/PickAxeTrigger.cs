@@ -23,7 +23,8 @@ public class pickAxeTrigger : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		// The collider's attached rigidbody is used, so hits on child colliders reach the root
-		// object; colliders without a rigidbody are not handled.
+		// object; colliders without a rigidbody are ignored.
+		if (other.attachedRigidbody == null) return;
 		GameObject hit = (other.attachedRigidbody as Rigidbody).gameObject;
 		var hitdestroy = hit.GetComponent(typeof(destroyed)) as destroyed;
 		// Only objects carrying destroyed are removed, and that also updates the wizard's counter.

@@ -11,6 +11,8 @@ public class Skull : MonoBehaviour {
 
 	public GameObject particleObject;
 
+	private bool exploded;
+
 	// Use this for initialization
 	void Start () {
 	}
@@ -30,8 +32,8 @@ public class Skull : MonoBehaviour {
 	void OnCollisionEnter(Collision collision) {
 	    if (collision.collider.tag == "bullet") {
 	        life--;
-		// Explode runs before the particle loop; the loop below still uses the collision data.
-		if (life <= 0) Explode();
+		// Explode runs before the particle loop, once; the loop below still uses the collision data.
+		if (life <= 0 && !exploded) Explode();
 	    
 		foreach (ContactPoint contact in collision.contacts) {
 			Object.Instantiate(particleObject,
@@ -44,6 +46,7 @@ public class Skull : MonoBehaviour {
 	
 
 	public void Explode() {
+		exploded = true;
 		var pos = transform.position;
 		var rot = transform.rotation;
 		var vel = rigidbody.velocity;
@@ -65,7 +68,7 @@ public class Skull : MonoBehaviour {
 		    boneut.transform.RotateAround(pos, new Vector3(0, 0, 1), transform.eulerAngles.z);
 			var forceProp = Random.Range(.5f,.8f);
 			// Each piece keeps 50 to 80 percent of the skull's velocity.
-			boneut.rigidbody.AddForce(vel * forceProp);
+			boneut.rigidbody.velocity = vel * forceProp;
 			
 			var pophats2 = boneut.gameObject.GetComponentsInChildren(typeof(Collider));
 			foreach (var t1 in pophats) {

@@ -26,7 +26,7 @@ public class WakeUpFromDeath : MonoBehaviour {
             if(Time.time > (startTime + secondsToWakeUp)) {
                 animation.Play(wakeAnimationName, PlayMode.StopAll);
                 animationControl a = this.GetComponent("animationControl") as animationControl;
-                a.useRandomAnimation = originalUseRandomAnimation;
+                if(a) a.useRandomAnimation = originalUseRandomAnimation;
 
                 binary_animation binAnimation = this.GetComponent("binary_animation") as binary_animation;
                 if(binAnimation && binAnimation.enabled) {

@@ -20,12 +20,12 @@ public class object_present_script : MonoBehaviour {
 
     public void OnTriggerEnter (Collider other) {
         // Keeps the rigidbody's object rather than the collider's, so several colliders on one
-        // body count as one object.
-        connectedObject = other.attachedRigidbody.gameObject;
+        // body count as one object. Colliders without a rigidbody are ignored.
+        if(other.attachedRigidbody) connectedObject = other.attachedRigidbody.gameObject;
     }
 
     public void OnTriggerStay (Collider other) {
-        connectedObject = other.attachedRigidbody.gameObject;
+        if(other.attachedRigidbody) connectedObject = other.attachedRigidbody.gameObject;
     }
 
     /// <summary>
