@@ -51,8 +51,8 @@ public class act3_damage_tower : MonoBehaviour
 				// Removing this script first stops a stuck bolt from damaging the tower again; the
 				// timed destroy then removes the object after arrowLifetime seconds.
 				UnityEngine.Object.Destroy(this);
-				DestroyOverTimeEffect temp = gameObject.AddComponent("DestroyOverTimeEffect") as DestroyOverTimeEffect;
-				temp.destroytime = arrowLifetime;
+				DestroyOverTimeEffect timedDestroy = gameObject.AddComponent("DestroyOverTimeEffect") as DestroyOverTimeEffect;
+				timedDestroy.destroytime = arrowLifetime;
 			}
 		}
 	}

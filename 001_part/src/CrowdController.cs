@@ -104,8 +104,8 @@ public virtual void ActivateMob (float mobValue){
 			rb.AddForce(new Vector3(1,1,0) * (UnityEngine.Random.Range(35.0f, 42.0f)), ForceMode.Impulse);
 			// The torque works out to (0,0,-2), which spins the arrow around z while it flies.
 			rb.AddTorque(new Vector3(0,0,0.2f) * -10, ForceMode.Impulse);
-			destroyMeOffScreen destroyOfffscreen = (destroyMeOffScreen) currentArrow.AddComponent( typeof( destroyMeOffScreen  ) as System.Type );
-        	destroyOfffscreen.ifLowerThenThisDestory = -250;	
+			destroyMeOffScreen destroyOffScreen = (destroyMeOffScreen) currentArrow.AddComponent( typeof( destroyMeOffScreen  ) );
+        	destroyOffScreen.ifLowerThenThisDestory = -250;	
 			
 		}
 	

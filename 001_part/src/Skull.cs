@@ -50,32 +50,32 @@ public class Skull : MonoBehaviour {
 		var pos = transform.position;
 		var rot = transform.rotation;
 		var vel = rigidbody.velocity;
-		var pophats = GetComponentsInChildren(typeof(Collider));
+		var skullColliders = GetComponentsInChildren(typeof(Collider));
 		// Piece offsets scale by x only, while piece sizes take x and y separately.
-		var meth1scale = transform.localScale.x;
-		var meth2scale = transform.localScale.y;
+		var scaleX = transform.localScale.x;
+		var scaleY = transform.localScale.y;
 		
 		for (var i = 0; i < explosionObjects.Length; i++) {
-			var boneut = (Transform) Instantiate(explosionObjects[i],
-				pos + explosionObjects[i].transform.position*meth1scale,
+			var piece = (Transform) Instantiate(explosionObjects[i],
+				pos + explosionObjects[i].transform.position*scaleX,
 				explosionObjects[i].transform.rotation);
 			
-			Vector3 boneutScale = boneut.localScale;
-			boneutScale.x *= meth1scale;			
-			boneutScale.y *= meth2scale;
-			boneut.localScale = boneutScale;
+			Vector3 pieceScale = piece.localScale;
+			pieceScale.x *= scaleX;			
+			pieceScale.y *= scaleY;
+			piece.localScale = pieceScale;
 		    // Turns pieces around the skull's centre to match its z rotation.
-		    boneut.transform.RotateAround(pos, new Vector3(0, 0, 1), transform.eulerAngles.z);
-			var forceProp = Random.Range(.5f,.8f);
+		    piece.transform.RotateAround(pos, new Vector3(0, 0, 1), transform.eulerAngles.z);
+			var velocityShare = Random.Range(.5f,.8f);
 			// Each piece keeps 50 to 80 percent of the skull's velocity.
-			boneut.rigidbody.velocity = vel * forceProp;
+			piece.rigidbody.velocity = vel * velocityShare;
 			
-			var pophats2 = boneut.gameObject.GetComponentsInChildren(typeof(Collider));
-			foreach (var t1 in pophats) {
-				foreach (Collider t in pophats2) {
+			var pieceColliders = piece.gameObject.GetComponentsInChildren(typeof(Collider));
+			foreach (Collider skullCollider in skullColliders) {
+				foreach (Collider pieceCollider in pieceColliders) {
 					// Pieces ignore the skull's own colliders so they do not collide with it at
 					// spawn.
-					Physics.IgnoreCollision(t, (Collider) t1);
+					Physics.IgnoreCollision(pieceCollider, skullCollider);
 				}
 			}
 		}
