@@ -57,9 +57,9 @@ public class act3_tower_controller : MonoBehaviour
 		{
 			int index = stateIndex - numStatesBeforeCrumble;
 			Debug.Log(("break off " + index));
-			(towerPieces[index].rigidbody as Rigidbody).isKinematic = false;
-			(towerPieces[index].rigidbody as Rigidbody).useGravity = true;
-			(towerPieces[index].rigidbody as Rigidbody).AddForce(new Vector3(UnityEngine.Random.Range(-10f, 10f), UnityEngine.Random.Range(10f, 30f), 0), ForceMode.Impulse);
+			towerPieces[index].rigidbody.isKinematic = false;
+			towerPieces[index].rigidbody.useGravity = true;
+			towerPieces[index].rigidbody.AddForce(new Vector3(UnityEngine.Random.Range(-10f, 10f), UnityEngine.Random.Range(10f, 30f), 0), ForceMode.Impulse);
 			// Unparenting lets the freed piece fall on its own instead of moving with the tower.
 			towerPieces[index].transform.parent = null;
 		}

@@ -17,14 +17,14 @@ public class animatedFire : MonoBehaviour
 	public virtual void Start()
 	{
 		// All flames start hidden; Update then shows one per tick for the current level.
-		for (int g = 0; g < flames.Length; g++)(flames [g].transform as Transform).renderer.enabled = false;
+		for (int g = 0; g < flames.Length; g++) flames [g].transform.renderer.enabled = false;
 	}
 	
 	public virtual void playSound(AudioClip sound, float vol)
 	{
-		(audio as AudioSource).clip = sound;
-		(audio as AudioSource).volume = vol;
-		(audio as AudioSource).Play();
+		audio.clip = sound;
+		audio.volume = vol;
+		audio.Play();
 	}
 	
 	public virtual void Update()
@@ -35,34 +35,34 @@ public class animatedFire : MonoBehaviour
 			nextFlame = Time.time + flameAnimRate;
 			int i = 0;
 			// Only one flame is shown per tick, so all are hidden before choosing.
-			for (i = 0; i < flames.Length; i++)(flames [i].renderer as Renderer).enabled = false;
+			for (i = 0; i < flames.Length; i++) flames [i].renderer.enabled = false;
 			int flameSwitchCheck = flameLevel;
 			if (flameSwitchCheck == 0)
 			{
 				audio.Stop();
-				(audio as AudioSource).clip = null;
+				audio.clip = null;
 			}
 			else if (flameSwitchCheck == 1)
 			{
 				// Levels use flames 0-1, 1-2 and 3-4, so at least five flames and three sounds are
 				// required.
 				int i1 = UnityEngine.Random.Range(0, 2);
-				(flames [i1].transform as Transform).renderer.enabled = true;
+				flames [i1].transform.renderer.enabled = true;
 				// The clip is only restarted on change (level 0 clears it), so the loop is not restarted
 				// every tick.
-				if ((audio as AudioSource).clip != flameSounds[0]) playSound(flameSounds[0], 0.3f);
+				if (audio.clip != flameSounds[0]) playSound(flameSounds[0], 0.3f);
 			}
 			else if (flameSwitchCheck == 2)
 			{
 				int i2 = UnityEngine.Random.Range(1, 3);
-				(flames [i2].transform as Transform).renderer.enabled = true;
-				if ((audio as AudioSource).clip != flameSounds[1]) playSound(flameSounds[1], 0.3f);
+				flames [i2].transform.renderer.enabled = true;
+				if (audio.clip != flameSounds[1]) playSound(flameSounds[1], 0.3f);
 			}
 			else if (flameSwitchCheck == 3)
 			{
 				int i3 = UnityEngine.Random.Range(3, 5);
-				(flames [i3].transform as Transform).renderer.enabled = true;
-				if ((audio as AudioSource).clip != flameSounds[2]) playSound(flameSounds[2], 0.6f);
+				flames [i3].transform.renderer.enabled = true;
+				if (audio.clip != flameSounds[2]) playSound(flameSounds[2], 0.6f);
 			}
 		}
 		if (!doNotDie)

@@ -30,7 +30,7 @@ public class ArrowAttack : MonoBehaviour {
 		int randAngle = Random.Range(100,125);
 		Quaternion initAngle = Quaternion.Euler(0,0,randAngle+angle);
 		// Random.Range with ints excludes the upper bound, so the index stays within arrows.
-		lastMagicalObject = (GameObject) Instantiate(arrows[(int)Random.Range(0,arrows.Length)],
+		lastMagicalObject = (GameObject) Instantiate(arrows[Random.Range(0,arrows.Length)],
 			pos + downOffset + dirOffset, initAngle);
 		float scale = Random.Range (.9f,1.2f);
 		lastMagicalObject.transform.localScale = new Vector3(10*scale,10*scale,10);

@@ -10,7 +10,7 @@ public class AsteroidBehavior : MonoBehaviour
 	public float currentSpeed;
 	public virtual void Update()
 	{
-		(rigidbody as Rigidbody).velocity = (baseSpeed + currentSpeed) * new Vector3(1, 0, 0);
+		rigidbody.velocity = (baseSpeed + currentSpeed) * new Vector3(1, 0, 0);
 	}
 	
 	public virtual void Main()

@@ -25,7 +25,7 @@ public class pickAxeTrigger : MonoBehaviour
 		// The collider's attached rigidbody is used, so hits on child colliders reach the root
 		// object; colliders without a rigidbody are ignored.
 		if (other.attachedRigidbody == null) return;
-		GameObject hit = (other.attachedRigidbody as Rigidbody).gameObject;
+		GameObject hit = other.attachedRigidbody.gameObject;
 		var hitdestroy = hit.GetComponent(typeof(destroyed)) as destroyed;
 		// Only objects carrying destroyed are removed, and that also updates the wizard's counter.
 		if (hitdestroy != null) hitdestroy.Kill();

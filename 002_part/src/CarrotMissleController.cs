@@ -47,7 +47,7 @@ public class CarrotMissleController : MonoBehaviour
 		if (!(distance >= targetMargin))
 		{
 			nextTargetIndex++;
-			if (nextTargetIndex >= ((Array)targets).Length)
+			if (nextTargetIndex >= targets.Length)
 			{
 				Debug.Log(RuntimeServices.op_Addition("switch to ", nextTargetIndex));
 				nextTargetIndex = 0;

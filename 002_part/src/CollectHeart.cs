@@ -78,7 +78,7 @@ public class CollectHeart : MonoBehaviour
 			var child = (Transform)enumerator.Current;
 			Destroy(child.gameObject);
 		}
-		if (!(bool)(UnityEngine.Object)heart)
+		if (!heart)
 		{
 			Debug.Log("no heart");
 		}

@@ -86,7 +86,7 @@ public class KeyboardControl : MonoBehaviour
 		}
 		else if (Input.GetButtonDown("ArrowsSpell"))
 		{
-			string cursorName = ((UnityEngine.Object)cursorObject).name;
+			string cursorName = cursorObject.name;
 			// The spell is chosen by the cursor prefab's exact name. Renaming a prefab silently
 			// drops its spell.
 			if (cursorName == "prop_nugget01_phys")
@@ -172,9 +172,9 @@ public class KeyboardControl : MonoBehaviour
 		worldPosition.z = 5f;
 		// A new copy is spawned when none exists or a scroll flagged a redraw; otherwise the
 		// existing copy just follows the mouse.
-		if (!(bool)(UnityEngine.Object)ObjectAtCursor || RuntimeServices.ToBool(reDrawCursor))
+		if (!ObjectAtCursor || RuntimeServices.ToBool(reDrawCursor))
 		{
-			if ((bool)(UnityEngine.Object)ObjectAtCursor)
+			if (ObjectAtCursor)
 			{
 				Destroy(ObjectAtCursor);
 			}
@@ -183,7 +183,7 @@ public class KeyboardControl : MonoBehaviour
 			ObjectAtCursor.rigidbody.isKinematic = true;
 			reDrawCursor = 0;
 		}
-		else if ((bool)(UnityEngine.Object)ObjectAtCursor)
+		else if (ObjectAtCursor)
 		{
 			ObjectAtCursor.transform.position = worldPosition;
 		}

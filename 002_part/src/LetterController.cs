@@ -21,7 +21,7 @@ public class LetterController : UnityEngine.MonoBehaviour
   public virtual void Awake() {
     // The line count is fixed here. Changing numLinesHigh after Awake has no effect on the array
     // size.
-    this.letters = ((System.Collections.ArrayList[])(new System.Collections.ArrayList[this.numLinesHigh]));
+    this.letters = new System.Collections.ArrayList[this.numLinesHigh];
     for (var i = 0;
      i < this.numLinesHigh; i++)
     {
@@ -37,7 +37,7 @@ public class LetterController : UnityEngine.MonoBehaviour
     // after every segment.
     if (text.Contains("$"))
     {
-      lines = ((string[])(text.Split((new char[]{'$'}))));
+      lines = text.Split('$');
     }
     else
     {
@@ -45,7 +45,7 @@ public class LetterController : UnityEngine.MonoBehaviour
     }
     foreach (var line in lines)
     {
-      var words = ((string[])(line.Split((new char[]{' '}))));
+      var words = line.Split(' ');
       foreach (var word in words)
       {
         // A lone "&" inserts a double space in place of a word.
@@ -73,7 +73,7 @@ public class LetterController : UnityEngine.MonoBehaviour
     }
   }
   public virtual float GetLineLength(int lineNumber) {
-    var lineLength = (float)(-1f);
+    var lineLength = -1f;
     if (lineNumber < this.numLinesHigh)
     {
       lineLength = 0;
@@ -90,7 +90,7 @@ public class LetterController : UnityEngine.MonoBehaviour
     return lineLength;
   }
   public virtual float GetWordLength(string word) {
-    var wordLength = (float)(0);
+    var wordLength = 0f;
     if (word == "\n" || word.Length == 0 || word == "\\")
     {
       return wordLength;
@@ -98,7 +98,7 @@ public class LetterController : UnityEngine.MonoBehaviour
     foreach (char character in word)
     {
       // A backslash ends the word for both measuring and placing. Characters after it are ignored.
-      if (character == "\\"[0])
+      if (character == '\\')
       {
         return wordLength;
       }
@@ -110,10 +110,10 @@ public class LetterController : UnityEngine.MonoBehaviour
       var prefab = this.pictoAlphabet[j];
       // A throwaway copy is made only to read its margins. Destroy is deferred, so each measured
       // letter briefly exists in the scene.
-      var obj = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(((UnityEngine.Object)(prefab)), UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity)));
+      var obj = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(prefab, UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity)));
       var script = ((LetterSpacing)(obj.GetComponent("LetterSpacing")));
       wordLength += (script.leftMargin + script.rightMargin);
-      UnityEngine.Object.Destroy(((UnityEngine.Object)(obj)));
+      UnityEngine.Object.Destroy(obj);
     }
     return wordLength;
   }
@@ -122,7 +122,7 @@ public class LetterController : UnityEngine.MonoBehaviour
     {
       foreach (char character in word)
       {
-        if (character == "\\"[0])
+        if (character == '\\')
         {
           return;
         }
@@ -133,7 +133,7 @@ public class LetterController : UnityEngine.MonoBehaviour
     }
   }
   public virtual void AddLetter(char rawLetter, int minLine, LetterBehavior letterBehavior) {
-    var letter = ((char)(rawLetter.ToString().ToLower()[0]));
+    var letter = rawLetter.ToString().ToLower()[0];
     if (!this.alphabet.Contains(letter.ToString()))
     {
       UnityEngine.Debug.Log((("does not contain " + letter) + ";"));
@@ -141,16 +141,16 @@ public class LetterController : UnityEngine.MonoBehaviour
     }
     var j = this.alphabet.IndexOf(letter);
     var prefab = this.pictoAlphabet[j];
-    var obj = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(((UnityEngine.Object)(prefab)), UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity)));
+    var obj = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(prefab, UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity)));
     var script = ((LetterSpacing)(obj.GetComponent("LetterSpacing")));
-    var letterLength = (float)(script.leftMargin + script.rightMargin);
-    var newCurrentLine = ((int)(-1));
-    var lineStart = ((float)(0));
-    var canInsert = ((bool)(false));
+    var letterLength = script.leftMargin + script.rightMargin;
+    var newCurrentLine = -1;
+    var lineStart = 0f;
+    var canInsert = false;
     for (var currentLine = minLine;
      currentLine < this.numLinesHigh; currentLine++)
     {
-      var thisLineLength = (float)(this.GetLineLength(currentLine));
+      var thisLineLength = this.GetLineLength(currentLine);
       // Only the first line from minLine on that still has room is taken. Later iterations just
       // re-measure and change nothing, so a letter never lands above minLine.
       if (!canInsert && !(thisLineLength > this.lineLength - letterLength))
@@ -163,7 +163,7 @@ public class LetterController : UnityEngine.MonoBehaviour
     // No line had room, so the letter is dropped rather than overflowing numLinesHigh.
     if (newCurrentLine == -1)
     {
-      UnityEngine.Object.Destroy(((UnityEngine.Object)(obj)));
+      UnityEngine.Object.Destroy(obj);
       return;
     }
     obj.transform.parent = this.gameObject.transform;
@@ -175,12 +175,12 @@ public class LetterController : UnityEngine.MonoBehaviour
     }
     // Lines are filled from the right. The x position runs from +lineLength/2 toward -lineLength/2
     // as lineStart grows. With lineLength 10 and lineStart 3, x = 10 - 3 - 5 = 2.
-    var xPos = (float)(this.lineLength - lineStart - this.lineLength / 2f);
+    var xPos = this.lineLength - lineStart - this.lineLength / 2f;
     // Line 0 sits highest, and the block of lines is centred on y = 0. With 3 lines of height 2,
     // line 0 gets y = 1 + 6 - 3 = 4 and line 2 gets y = 0.
-    var yPos = (float)((this.lineHeight/2f) +
+    var yPos = (this.lineHeight/2f) +
     (this.numLinesHigh - newCurrentLine) * this.lineHeight -
-    this.numLinesHigh * this.lineHeight/2f);
+    this.numLinesHigh * this.lineHeight/2f;
     obj.transform.localPosition = new UnityEngine.Vector3(xPos, yPos, obj.transform.localPosition.z);
     // Layer 13 is applied to only two levels of children. Deeper descendants keep their own layer.
     obj.layer = 13;
@@ -206,9 +206,9 @@ public class LetterController : UnityEngine.MonoBehaviour
         var numObject = ((UnityEngine.GameObject)(lineLetters[i]));
         // Space letters are matched by their instance name and destroyed instead of being
         // released.
-        if (((UnityEngine.Object)(numObject)).name == "letter_space(Clone)")
+        if (numObject.name == "letter_space(Clone)")
         {
-          UnityEngine.Object.Destroy(((UnityEngine.Object)(numObject)));
+          UnityEngine.Object.Destroy(numObject);
           continue;
         }
         var script = ((LetterBehaviorController)(numObject.GetComponent("LetterBehaviorController")));
@@ -233,9 +233,9 @@ public class LetterController : UnityEngine.MonoBehaviour
        i < lineLetters.Count; i++)
       {
         var numObject = ((UnityEngine.GameObject)(lineLetters[i]));
-        if (((UnityEngine.Object)(numObject)).name == "letter_space(Clone)")
+        if (numObject.name == "letter_space(Clone)")
         {
-          UnityEngine.Object.Destroy(((UnityEngine.Object)(numObject)));
+          UnityEngine.Object.Destroy(numObject);
           continue;
         }
         var script = ((LetterBehaviorController)(numObject.GetComponent("LetterBehaviorController")));

@@ -11,7 +11,7 @@ public class onCollisionRemoveForce : MonoBehaviour {
         if( rigidbody.constantForce )    {
             // Removes the ConstantForce 0.1 seconds after a collision, so the object stops being
             // pushed.
-            Destroy((transform.GetComponent(typeof(ConstantForce)) as ConstantForce), 0.1f);
+            Destroy(transform.GetComponent(typeof(ConstantForce)), 0.1f);
         }
     }
 
