@@ -1,7 +1,5 @@
 using System;
 
-using Boo.Lang.Runtime;
-
 using UnityEngine;
 
 [Serializable]
@@ -49,7 +47,7 @@ public class CarrotMissleController : MonoBehaviour
 			nextTargetIndex++;
 			if (nextTargetIndex >= targets.Length)
 			{
-				Debug.Log(RuntimeServices.op_Addition("switch to ", nextTargetIndex));
+				Debug.Log("switch to " + nextTargetIndex);
 				nextTargetIndex = 0;
 			}
 		}

@@ -1,7 +1,5 @@
 using System;
 
-using Boo.Lang.Runtime;
-
 using UnityEngine;
 
 [Serializable]
@@ -37,7 +35,7 @@ public class KeyboardControl : MonoBehaviour
 
 	private GameObject ObjectAtCursor;
 
-	private object reDrawCursor;
+	private bool reDrawCursor;
 
 	public virtual void Start()
 	{
@@ -47,9 +45,7 @@ public class KeyboardControl : MonoBehaviour
 		heartRate = 50;
 		dir = 1;
 		cursorObjectIndex = 1;
-		// Held as an object and read through RuntimeServices.ToBool: 0 means clear, 1 means
-		// redraw.
-		reDrawCursor = 0;
+		reDrawCursor = false;
 	}
 
 	public virtual void Update()
@@ -172,7 +168,7 @@ public class KeyboardControl : MonoBehaviour
 		worldPosition.z = 5f;
 		// A new copy is spawned when none exists or a scroll flagged a redraw; otherwise the
 		// existing copy just follows the mouse.
-		if (!ObjectAtCursor || RuntimeServices.ToBool(reDrawCursor))
+		if (!ObjectAtCursor || reDrawCursor)
 		{
 			if (ObjectAtCursor)
 			{
@@ -181,7 +177,7 @@ public class KeyboardControl : MonoBehaviour
 			ObjectAtCursor = (GameObject)Instantiate(cursorObject, worldPosition, Quaternion.identity);
 			// Made kinematic so physics never pushes the cursor copy away from the mouse.
 			ObjectAtCursor.rigidbody.isKinematic = true;
-			reDrawCursor = 0;
+			reDrawCursor = false;
 		}
 		else if (ObjectAtCursor)
 		{
@@ -204,7 +200,7 @@ public class KeyboardControl : MonoBehaviour
 				cursorObjectIndex = 0;
 			}
 			cursorObject = cursorObjects[cursorObjectIndex];
-			reDrawCursor = 1;
+			reDrawCursor = true;
 		}
 		else if (!(Input.GetAxis("Mouse ScrollWheel") >= 0))
 		{
@@ -217,7 +213,7 @@ public class KeyboardControl : MonoBehaviour
 				cursorObjectIndex = cursorObjects.Length - 1;
 			}
 			cursorObject = cursorObjects[cursorObjectIndex];
-			reDrawCursor = 1;
+			reDrawCursor = true;
 		}
 	}
 
