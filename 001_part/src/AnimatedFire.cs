@@ -32,16 +32,14 @@ public class animatedFire : MonoBehaviour
 		if (!(Time.time <= nextFlame))
 		{
 			nextFlame = Time.time + flameAnimRate;
-			int i = 0;
 			// Only one flame is shown per tick, so all are hidden before choosing.
-			for (i = 0; i < flames.Length; i++) flames [i].renderer.enabled = false;
-			int flameSwitchCheck = flameLevel;
-			if (flameSwitchCheck == 0)
+			for (int i = 0; i < flames.Length; i++) flames [i].renderer.enabled = false;
+			if (flameLevel == 0)
 			{
 				audio.Stop();
 				audio.clip = null;
 			}
-			else if (flameSwitchCheck == 1)
+			else if (flameLevel == 1)
 			{
 				// Levels use flames 0-1, 1-2 and 3-4, so at least five flames and three sounds are
 				// required.
@@ -51,13 +49,13 @@ public class animatedFire : MonoBehaviour
 				// every tick.
 				if (audio.clip != flameSounds[0]) playSound(flameSounds[0], 0.3f);
 			}
-			else if (flameSwitchCheck == 2)
+			else if (flameLevel == 2)
 			{
 				int i2 = UnityEngine.Random.Range(1, 3);
 				flames [i2].transform.renderer.enabled = true;
 				if (audio.clip != flameSounds[1]) playSound(flameSounds[1], 0.3f);
 			}
-			else if (flameSwitchCheck == 3)
+			else if (flameLevel == 3)
 			{
 				int i3 = UnityEngine.Random.Range(3, 5);
 				flames [i3].transform.renderer.enabled = true;

@@ -32,7 +32,6 @@ public class pickAxeTrigger : MonoBehaviour
 	
 	public virtual void OnTriggerExit(Collider other)
 	{
-		GameObject hit = null;
 	}
 	
 	public virtual void Main()

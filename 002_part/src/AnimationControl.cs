@@ -48,43 +48,35 @@ public class animationControl : MonoBehaviour
 	
 	public virtual bool NameExcluded(string name)
 	{
-		bool t;
 		// Repeating the last animation is excluded only when there is more than one name, so a
 		// list with one name can still repeat.
 		if ((lastAnimationState!=null) && (randomAnimationNames.Length > 1) && (lastAnimationState.name == name))
 		{
-			t= true;
+			return true;
 		}
 		else
 		{
-			t= false;
 			foreach (string s in randomExcludedAnimationNames)
 			{
 				if (s == name)
 				{
-					t= true;
+					return true;
 				}
 			}
 		}
-		return t;
+		return false;
 	}
 	
 	public virtual string GetRandomAnimationName()
 	{
-		var a = randomAnimationNames.Length;
-		var n = UnityEngine.Random.Range(0, a);
-
-		return randomAnimationNames[n];
+		return randomAnimationNames[UnityEngine.Random.Range(0, randomAnimationNames.Length)];
 	}
 	
 	public virtual void SetRandomAnimation()
 	{
 		var thisName = GetCorrectRandomName();
-		AnimationState anim;
-		foreach (AnimationState an in animation)
+		foreach (AnimationState anim in animation)
 		{
-			anim = an;
-			
 			if (anim.name == thisName)
 			{
 				anim.wrapMode= WrapMode.Loop;
@@ -146,7 +138,6 @@ public class animationControl : MonoBehaviour
 	
 	public virtual void setHeartRate(float hRate)
 	{
-		float tempVar = hRate;
 	}
 	
 	public virtual void setAnimation(string aniName, float hRate)

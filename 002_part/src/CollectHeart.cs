@@ -30,10 +30,8 @@ public class CollectHeart : MonoBehaviour
 	public virtual void Update()
 	{
 		destroyHearts.Clear();
-		var enumerator = collectedHearts.GetEnumerator();
-		while (enumerator.MoveNext())
+		foreach (GameObject heart in collectedHearts)
 		{
-			var heart = (GameObject)enumerator.Current;
 			// Lerp with t = deltaTime covers that fraction of the remaining gap each frame, about
 			// 1/60 at 60 fps. The heart slows as it nears and never lands exactly, hence the
 			// distance threshold.
@@ -56,12 +54,10 @@ public class CollectHeart : MonoBehaviour
 		}
 		// Removal waits for a second pass because changing collectedHearts while enumerating it
 		// would throw.
-		var enumerator2 = destroyHearts.GetEnumerator();
-		while (enumerator2.MoveNext())
+		foreach (GameObject heart in destroyHearts)
 		{
-			var heart2 = (GameObject)enumerator2.Current;
-			collectedHearts.Remove(heart2);
-			Destroy(heart2);
+			collectedHearts.Remove(heart);
+			Destroy(heart);
 		}
 	}
 
@@ -72,10 +68,8 @@ public class CollectHeart : MonoBehaviour
 		renderer.enabled = true;
 		heart.layer = 8;
 		// Destroy is deferred to the end of the frame, so the child enumeration stays valid.
-		var enumerator = heart.transform.GetEnumerator();
-		while (enumerator.MoveNext())
+		foreach (Transform child in heart.transform)
 		{
-			var child = (Transform)enumerator.Current;
 			Destroy(child.gameObject);
 		}
 		if (!heart)

@@ -24,10 +24,7 @@ public class FloatToTopOfScreen : MonoBehaviour
 	{
 		if (floatMe)
 		{
-			float newY = gameObject.transform.position.y + upwardVelocity;
-			Vector3 position = gameObject.transform.position;
-			position.y = newY;
-			gameObject.transform.position = position;
+			gameObject.transform.position += new Vector3(0, upwardVelocity, 0);
 		}
 	}
 

@@ -206,10 +206,9 @@ public class MagicSpells : MonoBehaviour
 	{
 		audio.PlayOneShot(goldCloudAudioClip, 0.6f);
 		GameObject cloud = goldSky;
-		Component tempC = cloud.GetComponent("Rigidbody");
 		// The cloud only needs a Rigidbody added the first time. Later calls reuse the one already
 		// there.
-		if (!(tempC!=null))
+		if (cloud.GetComponent("Rigidbody") == null)
 		{
 			cloud.AddComponent("Rigidbody");
 		}
@@ -233,9 +232,7 @@ public class MagicSpells : MonoBehaviour
 	{
 		foreach (var actor in actors)
 		{
-			Vector3 tempVector = actor.transform.position;
-			Quaternion tempQuaternion = actor.transform.rotation;
-			GameObject carrotMissle = (GameObject) Instantiate(carrotMisslePrefab, tempVector, tempQuaternion);
+			GameObject carrotMissle = (GameObject) Instantiate(carrotMisslePrefab, actor.transform.position, actor.transform.rotation);
 			foreach (Transform t in carrotMissle.transform)
 			{
 				if (t.name == "CarrotMissle")
@@ -243,10 +240,9 @@ public class MagicSpells : MonoBehaviour
 					// The missile starts at this object's x and y but takes the target actor's z,
 					// so it travels in that actor's depth plane.
 					t.position= this.transform.position;
-					float tempFloat= actor.transform.position.z;
-					Vector3 tempVector2= t.position;
-					tempVector2.z= tempFloat;
-					t.position= tempVector2;
+					Vector3 position= t.position;
+					position.z= actor.transform.position.z;
+					t.position= position;
 					CarrotMissleController cmController= t.gameObject.GetComponent("CarrotMissleController") as CarrotMissleController;
 					cmController.actor= actor;
 				}
@@ -279,14 +275,7 @@ public class MagicSpells : MonoBehaviour
 				((FloatToTopOfScreen) virginClone.GetComponent(typeof(FloatToTopOfScreen))).enabled= true;
 				((destroyMeOffScreen) virginClone.GetComponent(typeof(destroyMeOffScreen))).enabled= true;
 				((FloatToTopOfScreen) virginClone.GetComponent(typeof(FloatToTopOfScreen))).upwardVelocity= ((FloatToTopOfScreen) virginClone.GetComponent(typeof(FloatToTopOfScreen))).upwardVelocity + UnityEngine.Random.Range(-0.1f, 0.25f);
-				float tempFloat= virginClone.transform.position.x + UnityEngine.Random.Range(-10f,10f);
-				Vector3 tempVector= virginClone.transform.position;
-				tempVector.x= tempFloat;
-				virginClone.transform.position= tempVector;
-				tempFloat= virginClone.transform.position.y + UnityEngine.Random.Range(-15f, 0f);
-				tempVector= virginClone.transform.position;
-				tempVector.y= tempFloat;
-				virginClone.transform.position= tempVector;
+				virginClone.transform.position+= new Vector3(UnityEngine.Random.Range(-10f,10f), UnityEngine.Random.Range(-15f, 0f), 0);
 				// About half of the clones are turned 180 degrees about y so they face the other
 				// way.
 				if (!(UnityEngine.Random.Range(0f, 1f)<=0.5f))
@@ -306,7 +295,6 @@ public class MagicSpells : MonoBehaviour
 	/// </summary>
 	public virtual int Boulders( GameObject obj )
 	{
-		int r;
 		GameObject boulderClone = null;
 		if (!objLimitExceeded)
 		{
@@ -406,13 +394,12 @@ public class MagicSpells : MonoBehaviour
 					}
 				}
 			}
-			r= 1;
+			return 1;
 		}
 		else
 		{
-			r= 0;
+			return 0;
 		}
-		return r;
 	}
 	
 	/// <summary>
@@ -541,7 +528,6 @@ public class MagicSpells : MonoBehaviour
 
 	public virtual bool SpawnWorkableBoulder()
 	{
-	    bool s;
 		if ((workeableBoulder!=null) && (workeableBoulderSpawnLocation!=null))
 		{
 			if ((workeableBoulderAlive!=null))
@@ -551,13 +537,12 @@ public class MagicSpells : MonoBehaviour
 				Destroy(workeableBoulderAlive);
 			}
 			workeableBoulderAlive = Instantiate(workeableBoulder, workeableBoulderSpawnLocation.transform.position, Quaternion.identity) as GameObject;
-			s= true;
+			return true;
 		}
 		else
 		{
-			s= false;
+			return false;
 		}
-		return s;
 	}
 	
 	public virtual void Main()
