@@ -31,7 +31,7 @@ public class act3_tower_controller : MonoBehaviour
 		}
 		// Pieces advance only once damage exceeds one increment; with increment 5, damage 12 gives
 		// state 2, and damage exactly 5 changes nothing.
-		if ((Mathf.FloorToInt(towerDamage / damagePerStateIncrement) > stateIndex) && !(towerDamage <= damagePerStateIncrement))
+		if ((Mathf.FloorToInt(towerDamage / damagePerStateIncrement) > stateIndex) && towerDamage > damagePerStateIncrement)
 		{
 			if (towerShakeCounter < 3) towerShakeCounter++;
 			// Big hits can skip states, so only the piece for the final index breaks off and

@@ -29,7 +29,7 @@ public class animatedFire : MonoBehaviour
 	public virtual void Update()
 	{
 		// Flames re-pick every flameAnimRate seconds, which gives the flicker.
-		if (!(Time.time <= nextFlame))
+		if (Time.time > nextFlame)
 		{
 			nextFlame = Time.time + flameAnimRate;
 			// Only one flame is shown per tick, so all are hidden before choosing.
@@ -67,7 +67,7 @@ public class animatedFire : MonoBehaviour
 			flameTime += Time.deltaTime;
 			// Each flameDownTime seconds the level drops by one and stops at zero, which silences
 			// the fire.
-			if (!(flameTime <= flameDownTime))
+			if (flameTime > flameDownTime)
 			{
 				flameTime = 0;
 				setFlameLevel((getFlameLevel() - 1));

@@ -26,7 +26,7 @@ public class BoulderManager : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if (!(timeSinceLastBoulder <= 4))
+		if (timeSinceLastBoulder > 4)
 		{
 			// A new boulder is offered only when the nest is empty; the timer resets even if
 			// spawning is refused, so the next try waits four seconds.

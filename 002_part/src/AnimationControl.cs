@@ -156,7 +156,7 @@ public class animationControl : MonoBehaviour
 	
 	public virtual void changeAnimateRate(string ani, float hRate)
 	{
-		animation[ani].speed= animation[ani].speed + hRate;
+		animation[ani].speed+= hRate;
 		animation[ani].speed= Mathf.Clamp(animation[ani].speed, 0, maxAnimSpeed);
 	}
 	

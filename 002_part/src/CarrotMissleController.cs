@@ -34,7 +34,7 @@ public class CarrotMissleController : MonoBehaviour
 		float speed = carrot.rigidbody.velocity.magnitude;
 		// Clamping happens before the impulse, so speed can exceed maxVelocity by one impulse each
 		// frame.
-		if (!(speed <= maxVelocity))
+		if (speed > maxVelocity)
 		{
 			carrot.rigidbody.velocity = carrot.rigidbody.velocity.normalized * maxVelocity;
 		}
@@ -42,7 +42,7 @@ public class CarrotMissleController : MonoBehaviour
 		float distance = Vector3.Distance(target.position, carrot.transform.position);
 		// Within targetMargin (5 by default) the carrot moves to the next waypoint. It wraps to 0
 		// after the last one and loops forever.
-		if (!(distance >= targetMargin))
+		if (distance < targetMargin)
 		{
 			nextTargetIndex++;
 			if (nextTargetIndex >= targets.Length)

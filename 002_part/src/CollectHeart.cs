@@ -37,17 +37,17 @@ public class CollectHeart : MonoBehaviour
 			// distance threshold.
 			Vector3 vector = Vector3.Lerp(heart.transform.position, collectionPoint.position, Time.deltaTime);
 			heart.transform.position = vector;
-			if (!(Vector3.Distance(collectionPoint.position, vector) >= distanceFromCollection))
+			if (Vector3.Distance(collectionPoint.position, vector) < distanceFromCollection)
 			{
 				// Shrinking is per frame, not per second. From maxScale 25 the scale goes 25 →
 				// 9.25 → -6.5, so the heart is queued on the second frame.
 				heart.transform.localScale -= new Vector3(shrinkRate, shrinkRate, shrinkRate);
-				if (!(heart.transform.localScale.x >= 0.1f))
+				if (heart.transform.localScale.x < 0.1f)
 				{
 					destroyHearts.Add(heart);
 				}
 			}
-			else if (!(heart.transform.localScale.x >= maxScale))
+			else if (heart.transform.localScale.x < maxScale)
 			{
 				heart.transform.localScale += new Vector3(scaleRateChange, scaleRateChange, scaleRateChange);
 			}

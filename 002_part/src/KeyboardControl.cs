@@ -123,11 +123,11 @@ public class KeyboardControl : MonoBehaviour
 	{
 		// The cursor pulses between 90% and 110% of its start size. With start 100 and heartRate
 		// 50, it grows at 150/s (about 0.13 s) and shrinks at 50/s (0.4 s).
-		if (!(cursorSize > 1.1f * cursorSizeStart) && dir == 1)
+		if (cursorSize <= 1.1f * cursorSizeStart && dir == 1)
 		{
 			cursorSize += Time.deltaTime * (3f * heartRate * 1);
 		}
-		if (!(cursorSize < 1.1f * cursorSizeStart) && dir == 1)
+		if (cursorSize >= 1.1f * cursorSizeStart && dir == 1)
 		{
 			dir = 0;
 		}
@@ -135,7 +135,7 @@ public class KeyboardControl : MonoBehaviour
 		{
 			cursorSize -= Time.deltaTime * (1f * heartRate * 1);
 		}
-		if (!(cursorSize > 0.9f * cursorSizeStart) && dir == 0)
+		if (cursorSize <= 0.9f * cursorSizeStart && dir == 0)
 		{
 			dir = 1;
 		}
@@ -189,7 +189,7 @@ public class KeyboardControl : MonoBehaviour
 	{
 		// A positive scroll steps forward and a negative one steps back. Both wrap around the
 		// cursorObjects array.
-		if (!(Input.GetAxis("Mouse ScrollWheel") <= 0))
+		if (Input.GetAxis("Mouse ScrollWheel") > 0)
 		{
 			if (cursorObjectIndex < cursorObjects.Length - 1)
 			{
@@ -202,7 +202,7 @@ public class KeyboardControl : MonoBehaviour
 			cursorObject = cursorObjects[cursorObjectIndex];
 			reDrawCursor = true;
 		}
-		else if (!(Input.GetAxis("Mouse ScrollWheel") >= 0))
+		else if (Input.GetAxis("Mouse ScrollWheel") < 0)
 		{
 			if (cursorObjectIndex > 0)
 			{

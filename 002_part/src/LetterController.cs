@@ -62,7 +62,7 @@ public class LetterController : UnityEngine.MonoBehaviour
           var lineLength = this.GetLineLength(this.currentLine);
           // A word that does not fit moves to the next line. AddLetter can still push single
           // letters further down if the word itself is longer than a line.
-          if (!(lineLength + wordLength <= this.lineLength))
+          if (lineLength + wordLength > this.lineLength)
           {
             this.currentLine += 1;
           }
@@ -153,7 +153,7 @@ public class LetterController : UnityEngine.MonoBehaviour
       var thisLineLength = this.GetLineLength(currentLine);
       // Only the first line from minLine on that still has room is taken. Later iterations just
       // re-measure and change nothing, so a letter never lands above minLine.
-      if (!canInsert && !(thisLineLength > this.lineLength - letterLength))
+      if (!canInsert && thisLineLength <= this.lineLength - letterLength)
       {
         newCurrentLine = currentLine;
         lineStart = thisLineLength + script.leftMargin;

@@ -274,11 +274,11 @@ public class MagicSpells : MonoBehaviour
 				((FloatToTopOfScreen) virginClone.GetComponent(typeof(FloatToTopOfScreen))).floatMe= true;
 				((FloatToTopOfScreen) virginClone.GetComponent(typeof(FloatToTopOfScreen))).enabled= true;
 				((destroyMeOffScreen) virginClone.GetComponent(typeof(destroyMeOffScreen))).enabled= true;
-				((FloatToTopOfScreen) virginClone.GetComponent(typeof(FloatToTopOfScreen))).upwardVelocity= ((FloatToTopOfScreen) virginClone.GetComponent(typeof(FloatToTopOfScreen))).upwardVelocity + UnityEngine.Random.Range(-0.1f, 0.25f);
+				((FloatToTopOfScreen) virginClone.GetComponent(typeof(FloatToTopOfScreen))).upwardVelocity+= UnityEngine.Random.Range(-0.1f, 0.25f);
 				virginClone.transform.position+= new Vector3(UnityEngine.Random.Range(-10f,10f), UnityEngine.Random.Range(-15f, 0f), 0);
 				// About half of the clones are turned 180 degrees about y so they face the other
 				// way.
-				if (!(UnityEngine.Random.Range(0f, 1f)<=0.5f))
+				if (UnityEngine.Random.Range(0f, 1f) > 0.5f)
 				{
 					virginClone.transform.Rotate(Vector3.up * 180);
 				}
