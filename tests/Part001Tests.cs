@@ -5,7 +5,7 @@ using Xunit;
 public class Part001Tests : SceneTest
 {
 	[Fact]
-	public void Job03_TorchGuyLightsGoingDownAndIsDefused()
+	public void TorchGuyLightsGoingDownAndIsDefused()
 	{
 		GameObject guy = Go("torchguy");
 		Clips(guy, 1, "up", "down");
@@ -30,7 +30,7 @@ public class Part001Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job07_DistanceIsShownInWordsAndReplacedOnChange()
+	public void DistanceIsShownInWordsAndReplacedOnChange()
 	{
 		LetterController lc = Letters();
 		var counter = Add<DistanceCounterController>(Go("distance"));
@@ -72,7 +72,7 @@ public class Part001Tests : SceneTest
 	private static LetterController Top(GoldCounterController gold) { return gold.topLetterControllerGO.GetComponent<LetterController>(); }
 
 	[Fact]
-	public void Job01_CrowdReactsByAct()
+	public void CrowdReactsByAct()
 	{
 		var crowd = Add<CrowdController>(Go("crowd"));
 		GameObject member = Child(crowd.gameObject, "member", typeof(Animation), typeof(animationControl));
@@ -116,7 +116,7 @@ public class Part001Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job02_HitsDamageTheTowerWhichShakesStepsItsTextAndCrumbles()
+	public void HitsDamageTheTowerWhichShakesStepsItsTextAndCrumbles()
 	{
 		GameObject tower = Go("tower", typeof(act3_tower_controller));
 		Clips(tower, 0.1f, "towerShake");
@@ -163,7 +163,7 @@ public class Part001Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job04_FireShowsOneFlameOfItsLevelAndDiesDown()
+	public void FireShowsOneFlameOfItsLevelAndDiesDown()
 	{
 		GameObject fireGO = Go("fire", typeof(AudioSource), typeof(animatedFire));
 		var fire = fireGO.GetComponent<animatedFire>();
@@ -208,7 +208,7 @@ public class Part001Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job05_ArrowsFlyTiltedAndBackAndFrontAttacksFireOnceForTheLeaderOrTrailer()
+	public void ArrowsFlyTiltedAndBackAndFrontAttacksFireOnceForTheLeaderOrTrailer()
 	{
 		ArrowAttack attack = Attack("attack");
 		attack.ActivateArrow();
@@ -246,7 +246,7 @@ public class Part001Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job06_AsteroidsScrollSpeedBoostsFireArrowsAndDistanceIsShown()
+	public void AsteroidsScrollSpeedBoostsFireArrowsAndDistanceIsShown()
 	{
 		var race = Add<ScrollManager>(Go("race"));
 		race.spawnRight = Go("spawn right").transform;
@@ -287,7 +287,7 @@ public class Part001Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job08_GoldCaptionsSwapOnceAFrameAndEndWithTheirLists()
+	public void GoldCaptionsSwapOnceAFrameAndEndWithTheirLists()
 	{
 		GoldCounterController gold = GoldCounter(new[] { "none", "one", "two" }, new string[0]);
 		Host.Frames(2);
@@ -309,7 +309,7 @@ public class Part001Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job09_LevelFadesInThenZOrXFadesOutAndLoadsANamedLevel()
+	public void LevelFadesInThenZOrXFadesOutAndLoadsANamedLevel()
 	{
 		var loader = Add<LevelLoader>(Go("loader"));
 		loader.nextLevel = "act4";
@@ -328,7 +328,7 @@ public class Part001Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job10_AWorkableBoulderEveryFourSecondsWhileTheNestIsEmpty()
+	public void AWorkableBoulderEveryFourSecondsWhileTheNestIsEmpty()
 	{
 		MagicSpells spells = Wizard(true);
 		var nest = GameObject.Find("boulder nest").GetComponent<object_present_script>();
@@ -347,7 +347,7 @@ public class Part001Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job11_APickaxeDestroysWhatCarriesDestroyedAndLowersTheCountOnce()
+	public void APickaxeDestroysWhatCarriesDestroyedAndLowersTheCountOnce()
 	{
 		MagicSpells spells = Wizard();
 		spells.objLimit = 1;
@@ -370,7 +370,7 @@ public class Part001Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job12_BulletsCostASkullLifeAndBreakItIntoPieces()
+	public void BulletsCostASkullLifeAndBreakItIntoPieces()
 	{
 		GameObject skullGO = Go("skull", typeof(Rigidbody), typeof(Skull));
 		skullGO.rigidbody.useGravity = false;
@@ -409,7 +409,7 @@ public class Part001Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job13_SmallMotions()
+	public void SmallMotions()
 	{
 		GameObject target = Go("target");
 		var follower = Add<LerpToLocation>(Go("follower"));

@@ -9,7 +9,7 @@ public class Part002Tests : SceneTest
 	private static int Clones(params string[] names) { return names.Sum(n => Count(n + "(Clone)")); }
 
 	[Fact]
-	public void Job14_EachSpellKeyCastsItsSpell()
+	public void EachSpellKeyCastsItsSpell()
 	{
 		MagicSpells spells = Wizard();
 		Host.Press("effects");
@@ -33,7 +33,7 @@ public class Part002Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job15_WheelStepsTheCursorBothWaysAndChangesWhatArrowsSpellCasts()
+	public void WheelStepsTheCursorBothWaysAndChangesWhatArrowsSpellCasts()
 	{
 		MagicSpells spells = Wizard();
 		KeyboardControl kb = Keyboard(spells);
@@ -59,7 +59,7 @@ public class Part002Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job16_FallingObjectsByCursorNameCountTowardTheLimit()
+	public void FallingObjectsByCursorNameCountTowardTheLimit()
 	{
 		MagicSpells spells = Wizard();
 		spells.objLimit = 5;
@@ -86,7 +86,7 @@ public class Part002Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job17_OtherSpellsMoveTheirTargets()
+	public void OtherSpellsMoveTheirTargets()
 	{
 		MagicSpells spells = Wizard();
 		Vector3 skyStart = spells.goldSky.transform.position;
@@ -122,7 +122,7 @@ public class Part002Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job18_CaptionsCycleSkipTheLastCaptionedAndEmptyLists()
+	public void CaptionsCycleSkipTheLastCaptionedAndEmptyLists()
 	{
 		MagicSpells spells = Wizard();
 		GameObject[] cursors = Keyboard(spells).cursorObjects;
@@ -137,7 +137,7 @@ public class Part002Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job19_ObjectCountNeverDropsBelowZeroAndKillsLowerIt()
+	public void ObjectCountNeverDropsBelowZeroAndKillsLowerIt()
 	{
 		MagicSpells spells = Wizard();
 		spells.objLimit = 2;
@@ -165,7 +165,7 @@ public class Part002Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job20_LettersFadeInAndFallAwayWhenRemoved()
+	public void LettersFadeInAndFallAwayWhenRemoved()
 	{
 		LetterController lc = Letters();
 		lc.SetText("ab cd", new FadeInFadeOutBehavior());
@@ -191,7 +191,7 @@ public class Part002Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job20_LayoutWrapsBreaksSpacesEndsWordsAndDropsWhatDoesNotFit()
+	public void LayoutWrapsBreaksSpacesEndsWordsAndDropsWhatDoesNotFit()
 	{
 		LetterController lc = Letters();
 		lc.lineLength = 10;
@@ -213,7 +213,7 @@ public class Part002Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job21_ArrowKeysPageThroughTextsAndOnePastTheEndClears()
+	public void ArrowKeysPageThroughTextsAndOnePastTheEndClears()
 	{
 		Wizard();
 		var pages = GameObject.Find("wizard text").GetComponent<WizardText>();
@@ -254,7 +254,7 @@ public class Part002Tests : SceneTest
 	private static string Playing(GameObject go) { return go.animation.Cast<AnimationState>().Single(s => s.enabled).name; }
 
 	[Fact]
-	public void Job22_RandomAnimationsSwitchAfterACycleAndPlayQueuedClipsFirst()
+	public void RandomAnimationsSwitchAfterACycleAndPlayQueuedClipsFirst()
 	{
 		GameObject actor = Actor(1);
 		var control = actor.GetComponent<animationControl>();
@@ -275,7 +275,7 @@ public class Part002Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job22_ALongClipSwitchesAfterMaxTimeAndASingleNameMayRepeat()
+	public void ALongClipSwitchesAfterMaxTimeAndASingleNameMayRepeat()
 	{
 		GameObject actor = Actor(100);
 		var control = actor.GetComponent<animationControl>();
@@ -309,7 +309,7 @@ public class Part002Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job23_AKilledActorDiesOnceGivesItsHeartAndWakesAfterSevenSeconds()
+	public void AKilledActorDiesOnceGivesItsHeartAndWakesAfterSevenSeconds()
 	{
 		Killable killable = Victim();
 		GameObject actor = killable.actorGO;
@@ -331,7 +331,7 @@ public class Part002Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job24_ATakenHeartFliesToTheCollectionPointShrinksAndGoes()
+	public void ATakenHeartFliesToTheCollectionPointShrinksAndGoes()
 	{
 		Killable killable = Victim();
 		killable.KillActor();
@@ -348,7 +348,7 @@ public class Part002Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job25_AnActorSleepsThenWakesAndGoesUpOrDownWhenReversed()
+	public void AnActorSleepsThenWakesAndGoesUpOrDownWhenReversed()
 	{
 		foreach (bool reversed in new[] { false, true })
 		{
@@ -379,7 +379,7 @@ public class Part002Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job26_EdgesCountUpToTheChosenHitsOnlyWhileSomethingIsPresent()
+	public void EdgesCountUpToTheChosenHitsOnlyWhileSomethingIsPresent()
 	{
 		GameObject counterGO = Go("counter", typeof(binary_animation_trigger_counter), typeof(Receiver), typeof(object_present_disable_binary_animation_trigger_counter));
 		var counter = counterGO.GetComponent<binary_animation_trigger_counter>();
@@ -411,7 +411,7 @@ public class Part002Tests : SceneTest
 	}
 
 	[Fact]
-	public void Job27_OffScreenTimedAndCollidedObjectsAreCleanedUp()
+	public void OffScreenTimedAndCollidedObjectsAreCleanedUp()
 	{
 		GameObject high = Go("high", typeof(destroyMeOffScreen)), low = Go("low", typeof(destroyMeOffScreen));
 		high.GetComponent<destroyMeOffScreen>().killDuration = 5;
