@@ -43,22 +43,22 @@ public class animatedFire : MonoBehaviour
 			{
 				// Levels use flames 0-1, 1-2 and 3-4, so at least five flames and three sounds are
 				// required.
-				int i1 = UnityEngine.Random.Range(0, 2);
-				flames [i1].transform.renderer.enabled = true;
+				int flame = UnityEngine.Random.Range(0, 2);
+				flames [flame].transform.renderer.enabled = true;
 				// The clip is only restarted on change (level 0 clears it), so the loop is not restarted
 				// every tick.
 				if (audio.clip != flameSounds[0]) playSound(flameSounds[0], 0.3f);
 			}
 			else if (flameLevel == 2)
 			{
-				int i2 = UnityEngine.Random.Range(1, 3);
-				flames [i2].transform.renderer.enabled = true;
+				int flame = UnityEngine.Random.Range(1, 3);
+				flames [flame].transform.renderer.enabled = true;
 				if (audio.clip != flameSounds[1]) playSound(flameSounds[1], 0.3f);
 			}
 			else if (flameLevel == 3)
 			{
-				int i3 = UnityEngine.Random.Range(3, 5);
-				flames [i3].transform.renderer.enabled = true;
+				int flame = UnityEngine.Random.Range(3, 5);
+				flames [flame].transform.renderer.enabled = true;
 				if (audio.clip != flameSounds[2]) playSound(flameSounds[2], 0.6f);
 			}
 		}

@@ -48,7 +48,6 @@ public class Skull : MonoBehaviour {
 	public void Explode() {
 		exploded = true;
 		var pos = transform.position;
-		var rot = transform.rotation;
 		var vel = rigidbody.velocity;
 		var skullColliders = GetComponentsInChildren(typeof(Collider));
 		// Piece offsets scale by x only, while piece sizes take x and y separately.
